@@ -1,0 +1,12 @@
+using UnityEngine;
+using GDK;
+using Assets.Scripts.GDK;
+
+
+/// <summary>
+/// Holds no members of its own.
+/// </summary>
+public class GameBgBoxModule : gdk_base_Imodule
+{
+
+}

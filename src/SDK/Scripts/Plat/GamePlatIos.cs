@@ -1,0 +1,11 @@
+namespace SDK.Scripts.Plat
+{
+    public class GamePlatIos : BaseGamePlat
+    {
+        public GamePlatIos()
+            :base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Timers;
+using UnityEngine;
+
+namespace SDK.Scripts.Utils
+{
+	public class Timer
+    {
+		public delegate void ElaspsedEventHandle();
+
+        public Timer()
+		{
+           
+		}
+
+		/// <returns>The time stamp.</returns>
+		public static long GetTimeStamp(bool isMS =false)
+        {
+			// Subtracting the 1970 epoch from UtcNow gives Unix time; DateTime subtraction ignores
+			// Kind.
+			TimeSpan ts = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+
+			long time_stamp;
+            if(isMS)
+            {
+				// Convert.ToInt64 rounds to nearest, so 1.6 s gives 2 rather than 1.
+				time_stamp = System.Convert.ToInt64(ts.TotalMilliseconds);
+            }
+            else
+            {
+				time_stamp = System.Convert.ToInt64(ts.TotalSeconds);
+			}
+			return time_stamp;
+		}
+
+		/// <summary>
+		/// 制定时延的延时调用
+		/// </summary>
+		/// <param name="cb"></param>
+		/// <param name="time">单位 ms</param>
+		/// <returns></returns>
+		public static System.Timers.Timer SetTimeOut(ElaspsedEventHandle cb, int time)
+        {
+			System.Timers.Timer temp_time = new System.Timers.Timer();
+			// Fires once, on a thread-pool thread rather than Unity's main thread.
+			temp_time.AutoReset = false;
+			temp_time.Enabled = true;
+			// Must be above zero, or setting it throws ArgumentException.
+			temp_time.Interval = time;
+			temp_time.Elapsed += (object sender, ElapsedEventArgs e) =>
+			{
+				if(cb != null)
+                {
+					cb();
+					// Cleared so a repeated Elapsed cannot run cb twice.
+					cb = null;
+                }
+			};
+			return temp_time;
+		}
+
+		// 关闭定时器
+		public static void ClearTimeOut(System.Timers.Timer timer)
+        {
+	        if(timer != null)
+            {
+				timer.Stop();
+				timer.Close();
+            }
+
+		}
+
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using Assets.Scripts.GDK;
+using System.Collections.Generic;
+
+public class WordInfoAlertPoints : gdk_base_UI {
+
+    public RectTransform content;
+
+
+    public List<RectTransform> itemList;
+
+    public void OnData(int count)
+    {
+
+    }
+
+    /// <summary>
+    /// Each indicator has two children. The first shows for the current page and the second for
+    /// every other page.
+    /// </summary>
+    public void OnShowData(int index)
+    {
+
+        for (int i = 0, len = itemList.Count; i < len; i++) {
+
+            var item = itemList[i];
+
+            item.GetChild(0).gameObject.SetActive(i==index);
+            item.GetChild(1).gameObject.SetActive(i!=index);
+        }
+    }
+}
