@@ -1,4 +1,4 @@
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 
 using UnityEngine;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using DG.Tweening;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.GDK;
-using Assets.scripts.game.main;
 
 
 public class BaseGuideLayer : gdk_base_layer

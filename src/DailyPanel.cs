@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// Weekly sign-in calendar; curSignDay is the day the button would sign, from 1 to 7.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 using System;
 using DG.Tweening;

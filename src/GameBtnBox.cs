@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using Assets.Scripts.GDK;
 using UnityEngine;
 using UnityEngine.UI;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// 游戏失败界面

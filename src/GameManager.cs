@@ -1,5 +1,5 @@
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using SimpleJson;
 using System;
 using System.Collections.Generic;

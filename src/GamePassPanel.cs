@@ -2,7 +2,7 @@ using Assets.Scripts.GDK;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using GDK;
+using static GDK;
 /// <summary>
 /// 游戏过关界面
 /// </summary>

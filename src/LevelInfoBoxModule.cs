@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using LitJson;
 
 /// <summary>

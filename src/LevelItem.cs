@@ -2,7 +2,7 @@ using UnityEngine;
 using Assets.Scripts.GDK;
 using UnityEngine.UI;
 using DG.Tweening;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// One level button showing its number, a lock, or up to three stars.

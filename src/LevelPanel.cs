@@ -2,7 +2,7 @@ using DG.Tweening;
 using Assets.Scripts.GDK;
 using UnityEngine;
 using UnityEngine.UI;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// Level select grid for levels 1 to 150.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// Dotted aim guide. A pool of small dots runs along the aim, a big ball marks the first wall or
 /// top hit, and the dots after it follow the bounced direction.

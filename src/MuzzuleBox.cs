@@ -1,6 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// Aiming and firing for the launcher. It shows a guide line while the drag is valid and fires once
 /// per turn.

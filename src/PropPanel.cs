@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// Lists the five power-up descriptions.

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using UnityEngine.UI;
 
 

@@ -9,7 +9,7 @@ using SDK.Scripts.Utils;
 
 using FrameWork.Scripts.Module;
 using SDK.Scripts.Plat;
-using SDK.Scripts.App.GameSDK;
+using static SDK.Scripts.App.GameSDK;
 
 
 

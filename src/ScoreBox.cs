@@ -1,6 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 using UnityEngine.UI;
 /// <summary>
 /// Score display with a star bar. Each hit in one shot scores 10 more than the last: 10, 20, 30

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 
 using UnityEngine;

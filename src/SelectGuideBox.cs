@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using DG.Tweening;
 using UnityEngine.UI;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 
 public class SelectGuideBox : gdk_base_UI {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using DG.Tweening;
 using UnityEngine.UI;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 
 public class SelectPointBox : gdk_base_UI

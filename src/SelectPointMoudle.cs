@@ -1,5 +1,5 @@
 using UnityEngine;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 /// <summary>
 /// Module with no members.

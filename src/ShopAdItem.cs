@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using Assets.Scripts.GDK;
 using System;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// Shop entry; shopID 900 grants coins for watching an ad, and other entries defer to the callback.

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using LitJson;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// One pack row on the package page, showing a price, an optional bonus percentage and up to one

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using LitJson;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// The weekly bundle; it greys out and reads "next week" once bought.
 /// </summary>

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using LitJson;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// The ad removal row; it shows "Purchased" and disables itself once GameData.closeAD is set.
 /// </summary>

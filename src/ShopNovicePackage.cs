@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using LitJson;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// The starter bundle, which OnCheckGift hides once it is bought or older than three days.
 /// </summary>

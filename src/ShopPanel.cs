@@ -3,7 +3,7 @@ using System;
 using DG.Tweening;
 using UnityEngine.UI;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// The store with two tabs: coin packs and bundles, chosen from ShopPanelModule's stored page.

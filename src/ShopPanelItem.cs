@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using LitJson;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 
 /// <summary>
 /// One coin pack row; shop ID 900 is a free coins-for-video row instead of a paid pack.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using DG.Tweening;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// Holds the store's page choice and reads purchase flags from GameData.
 /// </summary>

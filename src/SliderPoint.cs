@@ -3,7 +3,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
-using GDK;
+using static GDK;
 using Assets.Scripts.GDK;
 //按钮
 public class SliderPoint : gdk_base_UI ,IPointerEnterHandler, IPointerDownHandler, IPointerUpHandler {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.GDK;
-using GDK;
+using static GDK;
 /// <summary>
 /// The pause menu; leaving or restarting first plays an interstitial ad.
 /// </summary>

@@ -1,7 +1,6 @@
 using LitJson;
 using System;
 using System.Collections.Generic;
-using Common;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

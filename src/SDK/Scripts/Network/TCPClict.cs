@@ -206,22 +206,22 @@ namespace SDK.Scripts.Network
             if (svrType != -1)
             {
                 msgProxy = new ProxyMsg();
-                msgProxy.mLen = (UInt32)(msg.Length + 16 + 16);
+                msgProxy.mLen = (int)(msg.Length + 16 + 16);
                 msgProxy.mType = 1;
                 msgProxy.mOption = (Byte)option;
                 msgProxy.type = (Byte)svrType;
                 msgProxy.serverid = serverId;
                 msgProxy.mCmd = (Byte)connCmdID;
-                msgProxy.mSeq = (UInt32)reqID;
+                msgProxy.mSeq = (int)reqID;
             }
 
             MsgHead msgHead = new MsgHead();
-            msgHead.mLen = (UInt32)(msg.Length + 16);
+            msgHead.mLen = (int)(msg.Length + 16);
             msgHead.mType = 1;
             msgHead.mOption = (Byte)option;
             msgHead.mReserve = 0;
-            msgHead.mCmd = (UInt32)cmdID;
-            msgHead.mSeq = (UInt32)reqID;
+            msgHead.mCmd = (int)cmdID;
+            msgHead.mSeq = (int)reqID;
 
             NetMsg nm = new NetMsg();
             nm.msgProxy = msgProxy;
