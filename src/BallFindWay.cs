@@ -114,7 +114,7 @@ public class BallFindWay : gdk_base_UI
         // Balls already tweening (Bore) or still in flight (NORMAL) are left alone. Only BACK
         // balls are handled while staying.
         if (state == BallState.Bore
-            || state == BallState.NORMAL)
+            || state == BallState.Battle)
         {
 
             return;
@@ -171,7 +171,7 @@ public class BallFindWay : gdk_base_UI
         var state = ball.GetComponent<BallMove>().state;
 
         //若是球 返回的过程中碰撞了 墙体 
-        if (state == BallState.NORMAL)
+        if (state == BallState.Battle)
         {
             return;
         }

@@ -10,6 +10,10 @@ public class LevelInfoBox : gdk_base_UI
     public override void OnStart()
     {
         Debug.Log("LevelInfoBox OnStart!");
+        if (GameData.gameConfig.isDebug)
+        {
+            Utils.addDebugBtn(() => gdk_debug_manager.show(DebugID.GAME_DEBUG)).SetParent(transform, false);
+        }
     }
 
     public void OnShowSettingClick()

@@ -28,7 +28,7 @@ public class ShopGiftItem : gdk_base_layer
 
     // addScale is a fraction, so a value of 0.5 shows as "+50%"; zero or less hides the bonus
     // badge.
-    float addScale = gdk_stringPlus.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);

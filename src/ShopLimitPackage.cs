@@ -27,7 +27,7 @@ public class ShopLimitPackage : gdk_base_layer {
     // to read dollar.
     OnUIUpdate();
 
-    float addScale = gdk_stringPlus.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);

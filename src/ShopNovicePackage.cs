@@ -29,7 +29,7 @@ public class ShopNovicePackage : gdk_base_layer {
 
     MoneyText.text = "$" + gameShopModel.dollar;
 
-    float addScale = gdk_stringPlus.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);

@@ -87,7 +87,7 @@ public class ShopPanel : gdk_base_panel
           int shopID = giftItem.shopID;
           string info = giftItem.info;
           string name = giftItem.name;
-          SDKManager.ClickPay(shopID, 1, info, name, gdk_stringPlus.string2float(giftItem.dollar), (bool code) =>
+          SDKManager.ClickPay(shopID, 1, info, name, SDK.Scripts.Utils.Util.string2float(giftItem.dollar), (bool code) =>
             {
               if (code == false)
               {
@@ -123,7 +123,7 @@ public class ShopPanel : gdk_base_panel
           int shopID = giftItem.shopID;
           string info = giftItem.info;
           string name = giftItem.name;
-          SDKManager.ClickPay(shopID, 1, info, name, gdk_stringPlus.string2float(giftItem.dollar), (bool code) =>
+          SDKManager.ClickPay(shopID, 1, info, name, SDK.Scripts.Utils.Util.string2float(giftItem.dollar), (bool code) =>
             {
               if (code == false)
               {
@@ -161,7 +161,7 @@ public class ShopPanel : gdk_base_panel
           int shopID = giftItem.shopID;
           string info = giftItem.info;
           string name = giftItem.name;
-          SDKManager.ClickPay(shopID, 1, info, name, gdk_stringPlus.string2float(giftItem.dollar), (bool code) =>
+          SDKManager.ClickPay(shopID, 1, info, name, SDK.Scripts.Utils.Util.string2float(giftItem.dollar), (bool code) =>
             {
               if (code == false)
               {
@@ -262,7 +262,7 @@ public class ShopPanel : gdk_base_panel
           int shopID = gameShopModel.shopID;
           string info = gameShopModel.info;
           string name = gameShopModel.name;
-          SDKManager.ClickPay(shopID, 1, info, name, gdk_stringPlus.string2float(gameShopModel.dollar), (bool code) =>
+          SDKManager.ClickPay(shopID, 1, info, name, SDK.Scripts.Utils.Util.string2float(gameShopModel.dollar), (bool code) =>
             {
               if (code == false)
               {
@@ -292,7 +292,7 @@ public class ShopPanel : gdk_base_panel
           string info = gameShopModel.info;
           string name = gameShopModel.name;
 
-          SDKManager.ClickPay(_shopID, 1, info, name, gdk_stringPlus.string2float(gameShopModel.dollar), (bool code) =>
+          SDKManager.ClickPay(_shopID, 1, info, name, SDK.Scripts.Utils.Util.string2float(gameShopModel.dollar), (bool code) =>
             {
               if (code == false)
               {

@@ -36,7 +36,7 @@ public class ShopPanelItem : gdk_base_layer
 
     addIcon01.gameObject.SetActive(gameShopModel.addType == 1);
 
-    float addScale = gdk_stringPlus.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);

@@ -66,8 +66,8 @@ public class WelcomeRewardAlert : gdk_base_alert_layer
         {
             string str = ("x");
             string[] arr = gdk_utils.Split(config.other,",");
-            int minNum = gdk_stringPlus.string2int(arr[0]);
-            int maxNum = gdk_stringPlus.string2int( arr[1]);
+            int minNum = SDK.Scripts.Utils.Util.string2int(arr[0]);
+            int maxNum = SDK.Scripts.Utils.Util.string2int( arr[1]);
             coinNum = gdk_utils.Random(minNum,maxNum);  
 
             str += coinNum;
@@ -145,5 +145,15 @@ public class WelcomeRewardAlert : gdk_base_alert_layer
 
     void addReward(Action closeCallback)
     {
+        // ID 104 gives the coins drawn in OnData; the other IDs give config.num of their item.
+        if (config.ID == 104)
+        {
+            GameManager.addCoin(coinNum);
+        }
+        else
+        {
+            GDK.ModuleManger.Module<GameSceneModule>().OnGainTools(config.ID, config.num);
+        }
+        closeCallback();
     }
 }

@@ -11,7 +11,18 @@ public class WordInfoAlertPoints : gdk_base_UI {
 
     public void OnData(int count)
     {
-
+        // itemList[0] is the template dot: clone it until there is one dot per page, hide the rest.
+        for (int i = itemList.Count; i < count; i++)
+        {
+            RectTransform item = GameObject.Instantiate(itemList[0]);
+            item.SetParent(content, false);
+            itemList.Add(item);
+        }
+        for (int i = 0; i < itemList.Count; i++)
+        {
+            itemList[i].gameObject.SetActive(i < count);
+        }
+        OnShowData(0);
     }
 
     /// <summary>

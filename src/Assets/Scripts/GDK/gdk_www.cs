@@ -55,7 +55,7 @@ namespace Assets.Scripts.GDK
 			filename = path;
 		}
 
-		string filepath = Path.Combine (path , filename);
+		string filepath = filename;
 
 		// Resources.Load gives null when no asset matches, and that null is returned to the
 		// caller.

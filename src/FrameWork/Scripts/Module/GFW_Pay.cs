@@ -80,9 +80,9 @@ namespace FrameWork.Scripts.Module
                             item.id = int.Parse(payJson["goodsid"].ToString());
                         }
 
-                        if (payJson.ContainsKey("goodscount\t"))
+                        if (payJson.ContainsKey("goodscount"))
                         {
-                            item.count = int.Parse(payJson["goodscount\t"].ToString());
+                            item.count = int.Parse(payJson["goodscount"].ToString());
                         }
 
                         if (payJson.ContainsKey("price"))

@@ -261,6 +261,7 @@ namespace SDK.Scripts.Network
 
                 Array.Copy(msg, 0, _bufferRecv, _bufRecv_len, len);
                 _bufRecv_len += len;
+                ParseMessage();
             }
         }
 
@@ -384,6 +385,7 @@ namespace SDK.Scripts.Network
 
                     Array.Copy(bytes, 0, _bufferSend, _bufSend_len, len);
                     _bufSend_len += len;
+                    SendMessage();
                     return bytes.Length;
                 }
             }

@@ -222,7 +222,7 @@ namespace SDK.Scripts.Plat
 
         public void OnCallBack(string msg)
         {
-            JsonData jsonObject=Json.Deserialize<JsonData>(msg);
+            JsonData jsonObject=SimpleJson.SimpleJson.DeserializeObject<JsonData>(msg);
             string data = jsonObject.data;
             int errorCode = int.Parse(jsonObject.errorCode);
 

@@ -1,0 +1,58 @@
+// Stand-in of UnityEngine.UI.Slider and Scrollbar: not the real thing; hold a value and report changes.
+// Nothing drags them: a test or the view sets value.
+using UnityEngine.Events;
+
+namespace UnityEngine.UI
+{
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float> { }
+
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue = 0f;
+        public float maxValue = 1f;
+        float m_Value;
+
+        /// <summary>Clamped to [minValue, maxValue]; a change invokes onValueChanged.</summary>
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                float v = Mathf.Clamp(value, minValue, maxValue);
+                if (m_Value == v) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        public class ScrollEvent : UnityEvent<float> { }
+
+        public ScrollEvent onValueChanged = new ScrollEvent();
+        float m_Value;
+        float m_Size = 0.2f;
+
+        /// <summary>Handle size, clamped to [0, 1].</summary>
+        public float size
+        {
+            get { return m_Size; }
+            set { m_Size = Mathf.Clamp01(value); }
+        }
+
+        /// <summary>Clamped to [0, 1]; a change invokes onValueChanged.</summary>
+        public float value
+        {
+            get { return m_Value; }
+            set
+            {
+                float v = Mathf.Clamp01(value);
+                if (m_Value == v) return;
+                m_Value = v;
+                onValueChanged.Invoke(v);
+            }
+        }
+    }
+}

@@ -1,0 +1,192 @@
+// Playing a level (issue 5): start from the lobby, fire, contacts break blocks, balls come back and
+// the rows move down; win (GamePass, stars, next level), lose (revive or give up); then the rules
+// behind it: the tool stock and the best stars kept.
+using System;
+using System.IO;
+using System.Threading;
+using Assets.Scripts.GDK;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class PlayTests
+{
+    // Fresh progress, then the lobby; optionally with progress at that level.
+    static void BootToLobby(int index = 1)
+    {
+        Engine.PrefsPath = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N") + ".prefs");
+        SDKManager.GmPath = SwitchServer.Start(0);
+        Engine.Boot();
+        // The SDK answers from the stand-ins' threads: give them real time.
+        for (int i = 0; i < 1000 && Engine.Find("LevelInfoBox") == null; i++)
+        {
+            Engine.Step();
+            Thread.Sleep(10);
+        }
+        Assert.NotNull(Engine.Find("LevelInfoBox"));
+        GameData.index = index;
+    }
+
+    // The lobby's Play button: GameScene with the level of GameData.index.
+    static void Play()
+    {
+        Engine.Tap("StartBtn");
+        Engine.Wait(1);
+        Assert.NotNull(Engine.Find("EnemyBox"));
+    }
+
+    static int Balls()
+    {
+        return GDK.ModuleManger.Module<BallFindWayModule>().GetAllBallNums();
+    }
+
+    // Aim by pressing on the play field, dragging upwards and releasing; then all balls have left.
+    static void Fire()
+    {
+        Engine.Press("SelectPoint", 360, 700);
+        Engine.Step();
+        Engine.Move(400, 1000);
+        Engine.Step();
+        Engine.Release(400, 1000);
+        Engine.Step();
+        Engine.Wait(5);
+    }
+
+    // Every ball bounces off the top wall and lands on the launcher; then the turn ends.
+    static void LandAll(int count)
+    {
+        for (int i = 1; i <= count; i++)
+        {
+            Engine.Contact("ball_" + i, "TopWall");
+            Engine.Contact("ball_" + i, "BallFindWay");
+        }
+        Engine.Wait(12);
+    }
+
+    static string Num(GameObject block)
+    {
+        return block.GetComponent<itemMake>().text.text;
+    }
+
+    [Fact]
+    public void PlayAndPassLevelOne()
+    {
+        BootToLobby();
+        Play();
+        Assert.Contains("LV1", Engine.Screen());
+        GameObject[] blocks = Array.ConvertAll(Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>(), m => m.gameObject);
+        Assert.Equal(3, blocks.Length);
+        Assert.Equal(new[] { "1", "1", "2" }, Array.ConvertAll(blocks, Num));
+
+        Fire();
+        Assert.NotEqual(-420f, Engine.Find("ball_1").transform.position.y);
+        string block = "EnemyBox/" + blocks[0].name;
+        Engine.Contact("ball_1", block);
+        Engine.Step();
+        Assert.True(blocks[0] == null);
+        Assert.Equal(10, Engine.Find("ScoreBox").GetComponent<ScoreBox>().curScores);
+        Engine.Contact("ball_2", block);
+        Engine.Contact("ball_3", block);
+        Assert.Equal("1", Num(blocks[2]));
+        Engine.Contact("ball_3", block);
+        Engine.Step();
+        Assert.Equal(60, Engine.Find("ScoreBox").GetComponent<ScoreBox>().curScores);
+
+        LandAll(Balls());
+        Engine.Wait(1);
+        Assert.NotNull(Engine.Find("GamePass"));
+        Assert.Contains("Level:1", Engine.Screen());
+        Assert.Equal(2, GameData.index);
+        Assert.Equal(3, GDK.ModuleManger.Module<LevelSceneModule>().GetLevelStars(1));
+        Assert.Equal(3, GameData.stars);
+    }
+
+    [Fact]
+    public void TurnsMoveRowsDownAndTheBottomOpensRevive()
+    {
+        BootToLobby(4);
+        Play();
+        Transform low = Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>()[0].transform;
+        Assert.Equal(-320f, low.localPosition.y);
+
+        Fire();
+        LandAll(Balls());
+        Assert.Equal(-384f, low.localPosition.y);
+        Assert.NotNull(Engine.Find("DangerBox"));
+
+        Fire();
+        LandAll(Balls());
+        Assert.NotNull(Engine.Find("UserDaojuLayer"));
+
+        Engine.Tap("fuhuoBtn");
+        Engine.Wait(2);
+        Assert.Null(Engine.Find("UserDaojuLayer"));
+        Assert.Null(Engine.Find("DangerBox"));
+        Assert.Equal(3, Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>().Length);
+        Assert.Null(Engine.Find("GamePass"));
+    }
+
+    [Fact]
+    public void GivingUpOpensGameEnd()
+    {
+        BootToLobby(4);
+        Play();
+        Fire();
+        LandAll(Balls());
+        Fire();
+        LandAll(Balls());
+        Engine.Tap("giveUpBtn");
+        Engine.Step();
+        Assert.NotNull(Engine.Find("GameEndLayer"));
+    }
+
+    [Fact]
+    public void ToolsComeFromTheStockFirstThenCostCoins()
+    {
+        BootToLobby();
+        GDK.ModuleManger.Module<GameSceneModule>().OnGainTools(3, 1);
+        GDK.ModuleManger.Module<GameSceneModule>().OnGainTools(2, 150);
+        Play();
+        Assert.Contains("x1", Engine.Screen());
+
+        Engine.Tap("addBallBtn");
+        Assert.Equal(0, GDK.ModuleManger.Module<GameSceneModule>().getToolsNum(3).num);
+        Assert.Equal(150, GameData.coin);
+        Assert.NotNull(Engine.Find("ball_60"));
+
+        Engine.Tap("addBallBtn");
+        Assert.Equal(50, GameData.coin);
+        Assert.NotNull(Engine.Find("ball_70"));
+
+        Engine.Tap("addBallBtn");
+        Assert.Equal(50, GameData.coin);
+        Assert.Null(Engine.Find("ball_71"));
+    }
+
+    [Fact]
+    public void AWorsePassKeepsTheBestStars()
+    {
+        BootToLobby();
+        Play();
+        GDK.ModuleManger.Module<LevelSceneModule>().OnLevelStar(1, 3);
+        GDK.ModuleManger.Module<ScoreBoxModule>().setStarLevel(1);
+        gdk_game_manager.showPanel(PanelID.GAMEPASS);
+        Engine.Step();
+        Assert.Equal(3, GDK.ModuleManger.Module<LevelSceneModule>().GetLevelStars(1));
+        Assert.Equal(0, GameData.stars);
+    }
+
+    [Fact]
+    public void ARecycledAndDestroyedObjectIsNotHandedOutAgain()
+    {
+        BootToLobby();
+        Play();
+        GameObject go = EnemyPool.GetInstance().GetObj("Prefabs/effect/fangkuai", "Prefabs/effect/fangkuai");
+        EnemyPool.GetInstance().RecycleObj(go);
+        UnityEngine.Object.Destroy(go);
+        Assert.NotSame(go, EnemyPool.GetInstance().GetObj("Prefabs/effect/fangkuai", "Prefabs/effect/fangkuai"));
+        Engine.Step();
+        Engine.Step();
+        Assert.NotSame(go, EnemyPool.GetInstance().GetObj("Prefabs/effect/fangkuai", "Prefabs/effect/fangkuai"));
+    }
+}

@@ -1,0 +1,189 @@
+// Issue 7: the screens. Each test boots the game to the lobby, opens a screen from its button and
+// taps the screen's buttons, as a player would.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Assets.Scripts.GDK;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ScreenTests
+{
+    static string prefs;
+
+    // A fresh save (or the one given), the switch server on loopback, LogoScene on to the lobby.
+    static void Lobby(bool keepSave = false)
+    {
+        if (!keepSave) prefs = Path.Combine(Path.GetTempPath(), "screen-tests-" + Guid.NewGuid().ToString("N") + ".prefs");
+        Engine.PrefsPath = prefs;
+        com.unity3d.player.UnityPlayerActivity.PayAnswersPaid = false;
+        SDKManager.GmPath = SwitchServer.Start(0);
+        Engine.Boot();
+        StepUntil(() => Scene() == SceneID.START);
+        Engine.Step();
+    }
+
+    static string Scene()
+    {
+        GameObject scene = gdk_scene_manager.getScene();
+        return scene == null ? null : scene.name;
+    }
+
+    static void StepUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++)
+        {
+            Engine.Step();
+            System.Threading.Thread.Sleep(1);
+        }
+        Assert.True(done(), Engine.Screen());
+    }
+
+    static void Tap(string path)
+    {
+        Engine.Tap(path);
+        Engine.Step();
+    }
+
+    static bool Open(string path)
+    {
+        return Engine.Find(path) != null && Engine.Find(path).activeInHierarchy;
+    }
+
+    static Button Btn(string path)
+    {
+        return Engine.Find(path).GetComponent<Button>();
+    }
+
+    [Fact]
+    public void DailySignGivesDayOneOnceAndTheButtonStaysOffThatDay()
+    {
+        Lobby();
+        int coins = GameData.coin;
+        Tap("DaysBtn");
+        Assert.True(Btn("DailyLayer(Clone)/signButton").interactable);
+        Tap("DailyLayer(Clone)/signButton");
+        Assert.Equal(coins + 50, GameData.coin);
+        Assert.Contains("x50", Engine.Find("RewardCoinAlert(Clone)/valueText").GetComponent<Text>().text);
+        Assert.False(Btn("DailyLayer(Clone)/signButton").interactable);
+        Tap("RewardCoinAlert(Clone)/okBtn");
+        Tap("DailyLayer(Clone)/closeBtn");
+        Assert.False(Open("DailyLayer(Clone)"));
+
+        Tap("DaysBtn");
+        // DailyPanel.checkSignDay never marks a Sunday as signed, so only then is the button on again.
+        Assert.Equal(DateTime.Today.DayOfWeek == DayOfWeek.Sunday, Btn("DailyLayer(Clone)/signButton").interactable);
+    }
+
+    [Fact]
+    public void ShopCoinPackGivesCoinsOnlyOncePaid()
+    {
+        Lobby();
+        Tap("ShopBtn");
+        int coins = GameData.coin;
+        Tap("content/ShopPanelItem(Clone)/btn");   // the first pack: 100 coins
+        Engine.Wait(1);
+        Assert.Equal(coins, GameData.coin);
+
+        com.unity3d.player.UnityPlayerActivity.PayAnswersPaid = true;
+        Tap("content/ShopPanelItem(Clone)/btn");
+        Engine.Wait(1);
+        Assert.Equal(coins + 100, GameData.coin);
+        Assert.Equal((coins + 100).ToString(), Engine.Find("StoreLayer(Clone)/coinText").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void ShopFreeCoinsForAVideoFiveTimes()
+    {
+        Lobby();
+        Tap("ShopBtn");
+        int coins = GameData.coin;
+        for (int i = 0; i < 5; i++)
+        {
+            Tap("adItem/btn");
+            Engine.Wait(1);
+        }
+        Assert.Equal(coins + 5 * 50, GameData.coin);
+        Assert.False(Btn("adItem/btn").interactable);
+        Assert.Equal("next day", Engine.Find("adItem/MoneyText").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void SettingsSoundOffIsKeptAndTurnsBackOn()
+    {
+        Lobby();
+        Tap("SettingBtn");
+        Tap("SettingPanel(Clone)/MusicBox/musicBtn");
+        Assert.Equal(0, gdk_music.Instance.GetSoundVolume());
+        Tap("SettingPanel(Clone)/closeBtn");
+        Assert.False(Open("SettingPanel(Clone)"));
+
+        Lobby(keepSave: true);
+        Tap("SettingBtn");
+        Assert.Equal(0, Engine.Find("SettingPanel(Clone)/MusicBox").GetComponent<MusicBox>().soundVolume);
+        Tap("SettingPanel(Clone)/MusicBox/musicBtn");
+        Assert.Equal(1, gdk_music.Instance.GetSoundVolume());
+    }
+
+    static void Play()
+    {
+        Lobby();
+        Tap("StartBtn");
+        StepUntil(() => Scene() == SceneID.PLAY);
+    }
+
+    [Fact]
+    public void PauseResumesRestartsOrGoesToTheLobby()
+    {
+        Play();
+        Tap("stopBtn");
+        Tap("StopLayer(Clone)/closeBtn");
+        Assert.False(Open("StopLayer(Clone)"));
+
+        Tap("stopBtn");
+        Tap("StopLayer(Clone)/restartBtn");
+        StepUntil(() => !Open("StopLayer(Clone)") && Open("YuLan(Clone)"));
+
+        Tap("stopBtn");
+        Tap("StopLayer(Clone)/lobbyBtn");
+        StepUntil(() => Scene() == SceneID.START);
+    }
+
+    [Fact]
+    public void WelcomeRewardIsGivenAndCloses()
+    {
+        Lobby();
+        Tap("LevelInfoBox/Button");
+        int coins = GameData.coin;
+        foreach (Text text in Engine.Find("GameDebugLayer(Clone)/boxContent").GetComponentsInChildren<Text>())
+        {
+            if (text.text == "显示每日奖励alert") text.GetComponent<Button>().onClick.Invoke();
+        }
+        Engine.Step();
+        Assert.Equal("x25", Engine.Find("WelcomeRewardAlert(Clone)/valueText").GetComponent<Text>().text);
+        Tap("WelcomeRewardAlert(Clone)/addBtn2");
+        Assert.Equal(coins + 25, GameData.coin);
+        Assert.False(Open("WelcomeRewardAlert(Clone)"));
+    }
+
+    [Fact]
+    public void WordInfoPagesTurnWithTheirDots()
+    {
+        Lobby();
+        gdk_game_manager.showAlert(AlertID.WORD_INFO_ALERT, node =>
+            node.GetComponent<WordInfoAlert>().OnData(new List<string> { "ADS", "COIN" }));
+        Engine.Step();
+        Func<string> key = () => Engine.Find("wordInfoAlertItem/keyText").GetComponent<Text>().text;
+        Func<int, bool> dotOn = i => Engine.Find("WordInfoAlert(Clone)/wordInfoPointsContent").GetComponent<WordInfoAlertPoints>().itemList[i].GetChild(0).gameObject.activeSelf;
+        Assert.Equal("ADS", key());
+        Assert.True(dotOn(0) && !dotOn(1));
+        Tap("wordInfoCtolContent/rightBtn");
+        Assert.Equal("COIN", key());
+        Assert.True(dotOn(1) && !dotOn(0));
+        Tap("wordInfoCtolContent/rightBtn");
+        Assert.Equal("COIN", key());
+        Tap("wordInfoCtolContent/leftBtn");
+        Assert.Equal("ADS", key());
+    }
+}

@@ -1,0 +1,172 @@
+// The SDK's network and file library (issue 9): HTTP answered on the main thread, the TCP round trip
+// with the game server stand-in, zip archives and file copies.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.Zip;
+using SDK.Scripts.Network;
+using SDK.Scripts.Utils;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+public class SdkTests
+{
+    readonly ITestOutputHelper output;
+
+    public SdkTests(ITestOutputHelper output)
+    {
+        this.output = output;
+    }
+
+    // Frames until the answer came (GameSDK pumps Common.SendMessageByMainThread every frame).
+    static void StepUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++)
+        {
+            Engine.Step();
+            Thread.Sleep(10);
+        }
+    }
+
+    static HttpClient.WebData? Get(string url)
+    {
+        HttpClient.WebData? answer = null;
+        int mainThread = Thread.CurrentThread.ManagedThreadId;
+        int answeredOn = -1;
+        HttpClient.Request(url, string.Empty, data => { answeredOn = Thread.CurrentThread.ManagedThreadId; answer = data; }, "GET", true, 5);
+        StepUntil(() => answer != null);
+        Assert.Equal(mainThread, answeredOn);
+        return answer;
+    }
+
+    static readonly string switches = SwitchServer.Start(0);
+
+    // Boot starts the SDK too (LogoScene): its switch request goes to the stand-in.
+    static void Boot()
+    {
+        SDKManager.GmPath = switches;
+        Engine.Boot();
+    }
+
+    [Fact]
+    public void HttpGetIsAnsweredOnTheMainThread()
+    {
+        Boot();
+        HttpClient.WebData? answer = Get(switches + "?userId=1");
+        Assert.True(answer.Value.isSuccess);
+        Assert.Equal(File.ReadAllText(SwitchServer.FilePath), answer.Value.msg);
+    }
+
+    [Fact]
+    public void RefusedHttpGetIsAnsweredFailed()
+    {
+        Boot();
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpClient.WebData? answer = Get("http://127.0.0.1:" + port + "/none");
+        Assert.False(answer.Value.isSuccess);
+    }
+
+    [Fact]
+    public void TcpRequestIsAnsweredAndGZipBodyUnpacked()
+    {
+        int port = GameServer.Start(0);
+        byte[] text = Encoding.UTF8.GetBytes("hello game server");
+        var packed = new MemoryStream();
+        using (var gz = new GZipOutputStream(packed)) { gz.Write(text, 0, text.Length); }
+
+        var client = new TCPClict("127.0.0.1", port);
+        var got = new List<NetMsg>();
+        var answered = new ManualResetEvent(false);
+        TCPClict.NetRecvDataEventHandler onRecv = msg => { lock (got) { got.Add(msg); if (got.Count == 2) answered.Set(); } };
+        TCPClict.NetConnectEventHandler onConn = ok =>
+        {
+            client.SendMsg(1, 100, 0, text);
+            client.SendMsg(2, 101, 0x04, packed.ToArray());
+        };
+        TCPClict.NetDataRecv += onRecv;
+        TCPClict.NetConnEvent += onConn;
+        try
+        {
+            client.Connect();
+            Assert.True(answered.WaitOne(5000));
+        }
+        finally
+        {
+            TCPClict.NetDataRecv -= onRecv;
+            TCPClict.NetConnEvent -= onConn;
+            client.Close(false);
+        }
+        Assert.Equal((int)MsgType.MSG_TYPE_RSP, got[0].msgHead.mType);
+        Assert.Equal(100, got[0].msgHead.mCmd);
+        Assert.Equal(1, got[0].msgHead.mSeq);
+        Assert.Equal(text, got[0].msgBody);
+        Assert.Equal(101, got[1].msgHead.mCmd);
+        Assert.Equal(text, got[1].msgBody);
+        output.WriteLine("response body: " + Encoding.UTF8.GetString(got[1].msgBody));
+    }
+
+    [Fact]
+    public void UnZipFileUnpacksFoldersAndSkipsRootEntries()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "sdk-zip-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var files = new Dictionary<string, byte[]>
+        {
+            { "pack/a.txt", Encoding.UTF8.GetBytes("first file") },
+            { "pack/sub/b.bin", new byte[] { 0, 1, 2, 250, 251 } },
+            { "root.txt", Encoding.UTF8.GetBytes("no folder") },
+        };
+        string zip = Path.Combine(dir, "run.zip");
+        using (var zs = new ZipOutputStream(File.Create(zip)))
+        {
+            foreach (var f in files)
+            {
+                zs.PutNextEntry(new ZipEntry(f.Key));
+                zs.Write(f.Value, 0, f.Value.Length);
+            }
+        }
+
+        string outDir = Path.Combine(dir, "out") + "/";
+        FileUtil.UnZipFile(zip, outDir);
+
+        Assert.Equal(files["pack/a.txt"], File.ReadAllBytes(outDir + "pack/a.txt"));
+        Assert.Equal(files["pack/sub/b.bin"], File.ReadAllBytes(outDir + "pack/sub/b.bin"));
+        Assert.False(File.Exists(outDir + "root.txt"));
+        output.WriteLine("unzipped pack/a.txt: " + File.ReadAllText(outDir + "pack/a.txt"));
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void FilesAreCopiedMovedAndReadBack()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "sdk-file-" + Guid.NewGuid().ToString("N"));
+        string src = Path.Combine(dir, "src.txt");
+        Directory.CreateDirectory(dir);
+        FileUtil.WriteToFile(src, Encoding.UTF8.GetBytes("abc"));
+
+        string copy = Path.Combine(dir, "copies", "copy.txt");
+        Assert.True(FileUtil.CopyTo(src, copy));
+        string moved = Path.Combine(dir, "moved", "moved.txt");
+        Assert.True(FileUtil.MoveTo(copy, moved));
+        Assert.False(File.Exists(copy));
+        Assert.True(FileUtil.WriteToFileAppend(moved, "def"));
+        Assert.Equal("abcdef", FileUtil.ReadFile(moved, false));
+
+        // Without overwrite an existing file is kept; with it, replaced.
+        Assert.True(FileUtil.CopyTo(src, moved));
+        Assert.Equal("abcdef", FileUtil.ReadFile(moved, false));
+        Assert.True(FileUtil.CopyTo(src, moved, true));
+        Assert.Equal("abc", FileUtil.ReadFile(moved, false));
+        Assert.False(FileUtil.MoveTo(Path.Combine(dir, "missing.txt"), moved));
+        Directory.Delete(dir, true);
+    }
+}
