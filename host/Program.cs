@@ -31,6 +31,10 @@ static class Program
                 {
                     case "tap": Engine.Tap(rest); break;
                     case "press": Engine.Press(string.Join(" ", p, 1, p.Length - 3), F(p[p.Length - 2]), F(p[p.Length - 1])); break;
+                    case "type":
+                        int sp = rest.IndexOf(' ');
+                        Engine.Find(sp < 0 ? rest : rest.Substring(0, sp)).GetComponent<UnityEngine.UI.InputField>().SubmitText(sp < 0 ? "" : rest.Substring(sp + 1));
+                        break;
                     case "move": Engine.Move(F(p[1]), F(p[2])); break;
                     case "release": Engine.Release(F(p[1]), F(p[2])); break;
                     case "contact": Engine.Contact(p[1], p[2]); break;

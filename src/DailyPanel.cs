@@ -139,10 +139,6 @@ public class DailyPanel : gdk_base_panel
             // it stays 3 and bSigned is set.
             curSignDay = days.Count;
             DateTime toDay = DateTime.Today;
-            // On Sunday the day is never advanced and bSigned stays false, so the button remains
-            // enabled for day days.Count.
-            if(toDay.DayOfWeek.ToString()!="Sunday")
-            {
                 for(int i=0;i<days.Count;i++)
                 {
                     if(days[i]==toDay.DayOfYear)
@@ -155,7 +151,6 @@ public class DailyPanel : gdk_base_panel
                 {
                     curSignDay= curSignDay+1;   
                 }
-            }
         }
         // After seven saved days the stored list is reset to empty and the cycle restarts at day
         // 1.

@@ -45,6 +45,7 @@ public class AdvertTests : IDisposable
     public void Dispose()
     {
         GameSDK.GamePlat.gamePlatEvent -= OnPlat;
+        StartTests.RestoreSwitches();
     }
 
     [Fact]

@@ -94,7 +94,7 @@ public class PlayTests
 
         LandAll(Balls());
         Engine.Wait(1);
-        Assert.NotNull(Engine.Find("GamePass"));
+        Assert.NotNull(Engine.Find("GamePass(Clone)"));
         Assert.Contains("Level:1", Engine.Screen());
         Assert.Equal(2, GameData.index);
         Assert.Equal(3, GDK.ModuleManger.Module<LevelSceneModule>().GetLevelStars(1));
@@ -116,14 +116,14 @@ public class PlayTests
 
         Fire();
         LandAll(Balls());
-        Assert.NotNull(Engine.Find("UserDaojuLayer"));
+        Assert.NotNull(Engine.Find("UserDaojuLayer(Clone)"));
 
         Engine.Tap("fuhuoBtn");
         Engine.Wait(2);
-        Assert.Null(Engine.Find("UserDaojuLayer"));
+        Assert.Null(Engine.Find("UserDaojuLayer(Clone)"));
         Assert.Null(Engine.Find("DangerBox"));
         Assert.Equal(3, Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>().Length);
-        Assert.Null(Engine.Find("GamePass"));
+        Assert.Null(Engine.Find("GamePass(Clone)"));
     }
 
     [Fact]
@@ -137,7 +137,7 @@ public class PlayTests
         LandAll(Balls());
         Engine.Tap("giveUpBtn");
         Engine.Step();
-        Assert.NotNull(Engine.Find("GameEndLayer"));
+        Assert.NotNull(Engine.Find("GameEndLayer(Clone)"));
     }
 
     [Fact]

@@ -72,8 +72,7 @@ public class ScreenTests
         Assert.False(Open("DailyLayer(Clone)"));
 
         Tap("DaysBtn");
-        // DailyPanel.checkSignDay never marks a Sunday as signed, so only then is the button on again.
-        Assert.Equal(DateTime.Today.DayOfWeek == DayOfWeek.Sunday, Btn("DailyLayer(Clone)/signButton").interactable);
+        Assert.False(Btn("DailyLayer(Clone)/signButton").interactable);
     }
 
     [Fact]

@@ -8,16 +8,29 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class StartTests
+public class StartTests : IDisposable
 {
     public const string Switches = "{\"videoSwitch\":\"1\",\"AdSwitch\":\"1,9999,0.5\","
         + "\"functionClose\":\"{\\\"shopad\\\":\\\"1\\\"}\",\"checkHandle\":\"{\\\"AdStart\\\":\\\"10\\\",\\\"jg1\\\":\\\"2\\\"}\"}";
 
     static string url;
+    static string defaultSwitchFile;
+
+    /// <summary>Other tests read the stand-in's own switch file.</summary>
+    public static void RestoreSwitches()
+    {
+        if (defaultSwitchFile != null) SwitchServer.FilePath = defaultSwitchFile;
+    }
+
+    public void Dispose()
+    {
+        RestoreSwitches();
+    }
 
     /// <summary>Boots from build index 0 with a fresh save and this switch file, until the lobby is up.</summary>
     public static void BootToLobby(string switches)
     {
+        if (defaultSwitchFile == null) defaultSwitchFile = SwitchServer.FilePath;
         string dir = Path.Combine(Path.GetTempPath(), "game-start-tests");
         Directory.CreateDirectory(dir);
         SwitchServer.FilePath = Path.Combine(dir, "switches.json");

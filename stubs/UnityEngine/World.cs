@@ -15,6 +15,7 @@ namespace UnityEngine
 
         internal static void Clear()
         {
+            foreach (var r in roots.ToArray()) if (!r.destroyed) DestroyNow(r);
             roots = new List<GameObject>();
             destroyQueue.Clear();
             Coroutines.Clear();
