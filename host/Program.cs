@@ -14,6 +14,7 @@ static class Program
         for (int i = 0; i + 1 < args.Length; i++)
         {
             if (args[i] == "--scene") scene = args[i + 1];
+            if (args[i] == "--switches") SwitchServer.FilePath = args[i + 1];
         }
         SDKManager.GmPath = SwitchServer.Start(0);
         Engine.Boot(scene);
