@@ -36,7 +36,7 @@ static class Program
                         int sp = rest.IndexOf(' ');
                         Engine.Find(sp < 0 ? rest : rest.Substring(0, sp)).GetComponent<UnityEngine.UI.InputField>().SubmitText(sp < 0 ? "" : rest.Substring(sp + 1));
                         break;
-                    case "move": Engine.Move(F(p[1]), F(p[2])); break;
+                    case "move": Engine.Move(F(p[1]), F(p[2]), p.Length > 3 ? string.Join(" ", p, 3, p.Length - 3) : null); break;
                     case "release": Engine.Release(F(p[1]), F(p[2])); break;
                     case "contact": Engine.Contact(p[1], p[2]); break;
                     case "wait": Wait(F(p[1])); break;

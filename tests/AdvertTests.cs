@@ -24,19 +24,19 @@ public class AdvertTests : IDisposable
     {
         if (method == "action" && (code == (int)platActionID.event_CreateAdvert || code == (int)platActionID.event_ShowAdvert))
         {
-            answers.Add(code + " " + StartTests.Scene() + " " + data);
+            answers.Add(code + " " + Game.Scene() + " " + data);
         }
     }
 
     /// <summary>From the lobby into a level (Play), then the pass panel as a passed level shows it.</summary>
     void PlayAndPass(string switches, bool noAdsBought)
     {
-        StartTests.BootToLobby(switches);
+        Game.Lobby(switches);
         GameData.closeAD = noAdsBought;
         GameSDK.GamePlat.gamePlatEvent += OnPlat;
         UnityPlayerActivity.Adverts.Clear();
         Engine.Tap("LevelInfoBox/StartBtn");
-        StartTests.StepUntil(() => StartTests.Scene() == "GameScene");
+        Game.StepUntil(() => Game.Scene() == "GameScene");
         Engine.Wait(1);
         gdk_game_manager.showPanel(PanelID.GAMEPASS);
         Engine.Step();
@@ -45,7 +45,6 @@ public class AdvertTests : IDisposable
     public void Dispose()
     {
         GameSDK.GamePlat.gamePlatEvent -= OnPlat;
-        StartTests.RestoreSwitches();
     }
 
     [Fact]
@@ -56,11 +55,11 @@ public class AdvertTests : IDisposable
 
         UnityEngine.Object.FindObjectOfType<GamePassPanel>().OnLobbyClick();
         Engine.Step();
-        Assert.Equal("GameScene", StartTests.Scene());
-        StartTests.StepUntil(() => StartTests.Scene() == "StartScene");
+        Assert.Equal("GameScene", Game.Scene());
+        Game.StepUntil(() => Game.Scene() == "StartScene");
 
         Assert.Contains(answers, a => a.StartsWith("146 GameScene") && a.Contains(Advans.XPGGBACK));
-        Assert.Equal("StartScene", StartTests.Scene());
+        Assert.Equal("StartScene", Game.Scene());
         Assert.Contains(UnityPlayerActivity.Adverts, a => a.StartsWith("remove") && a.Contains(Advans.GAMEBANNER));
     }
 
@@ -73,7 +72,7 @@ public class AdvertTests : IDisposable
 
         UnityEngine.Object.FindObjectOfType<GamePassPanel>().OnLobbyClick();
         Engine.Step();
-        Assert.Equal("StartScene", StartTests.Scene());
+        Assert.Equal("StartScene", Game.Scene());
         Assert.Empty(answers);
         Assert.DoesNotContain(UnityPlayerActivity.Adverts, a => !a.StartsWith("remove"));
     }

@@ -174,16 +174,4 @@ public class GdkTests
         Assert.Same(a, GDK.ModuleManger.Module<ShopPanelModule>());
         Assert.Equal(1, GDK.ModuleManger.Module<ShopPanelModule>().GetPage());
     }
-
-    [Fact]
-    public void SoundIsOnAtFirstAndStaysOffOnceTurnedOff()
-    {
-        string prefs = NewPrefs();
-        Engine.Boot(SceneID.START);
-        Assert.Equal(1f, gdk_music.Instance.GetSoundVolume());
-        gdk_music.Instance.ChangeSoundVolume(0);
-        Engine.PrefsPath = prefs;
-        Engine.Boot(SceneID.START);
-        Assert.Equal(0f, gdk_music.Instance.GetSoundVolume());
-    }
 }

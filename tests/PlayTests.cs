@@ -2,8 +2,6 @@
 // the rows move down; win (GamePass, stars, next level), lose (revive or give up); then the rules
 // behind it: the tool stock and the best stars kept.
 using System;
-using System.IO;
-using System.Threading;
 using Assets.Scripts.GDK;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,16 +12,7 @@ public class PlayTests
     // Fresh progress, then the lobby; optionally with progress at that level.
     static void BootToLobby(int index = 1)
     {
-        Engine.PrefsPath = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N") + ".prefs");
-        SDKManager.GmPath = SwitchServer.Start(0);
-        Engine.Boot();
-        // The SDK answers from the stand-ins' threads: give them real time.
-        for (int i = 0; i < 1000 && Engine.Find("LevelInfoBox") == null; i++)
-        {
-            Engine.Step();
-            Thread.Sleep(10);
-        }
-        Assert.NotNull(Engine.Find("LevelInfoBox"));
+        Game.Lobby();
         GameData.index = index;
     }
 

@@ -2,7 +2,6 @@
 // taps the screen's buttons, as a player would.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Assets.Scripts.GDK;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,36 +9,6 @@ using Xunit;
 
 public class ScreenTests
 {
-    static string prefs;
-
-    // A fresh save (or the one given), the switch server on loopback, LogoScene on to the lobby.
-    static void Lobby(bool keepSave = false)
-    {
-        if (!keepSave) prefs = Path.Combine(Path.GetTempPath(), "screen-tests-" + Guid.NewGuid().ToString("N") + ".prefs");
-        Engine.PrefsPath = prefs;
-        com.unity3d.player.UnityPlayerActivity.PayAnswersPaid = false;
-        SDKManager.GmPath = SwitchServer.Start(0);
-        Engine.Boot();
-        StepUntil(() => Scene() == SceneID.START);
-        Engine.Step();
-    }
-
-    static string Scene()
-    {
-        GameObject scene = gdk_scene_manager.getScene();
-        return scene == null ? null : scene.name;
-    }
-
-    static void StepUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 600 && !done(); i++)
-        {
-            Engine.Step();
-            System.Threading.Thread.Sleep(1);
-        }
-        Assert.True(done(), Engine.Screen());
-    }
-
     static void Tap(string path)
     {
         Engine.Tap(path);
@@ -59,7 +28,7 @@ public class ScreenTests
     [Fact]
     public void DailySignGivesDayOneOnceAndTheButtonStaysOffThatDay()
     {
-        Lobby();
+        Game.Lobby();
         int coins = GameData.coin;
         Tap("DaysBtn");
         Assert.True(Btn("DailyLayer(Clone)/signButton").interactable);
@@ -78,7 +47,7 @@ public class ScreenTests
     [Fact]
     public void ShopCoinPackGivesCoinsOnlyOncePaid()
     {
-        Lobby();
+        Game.Lobby();
         Tap("ShopBtn");
         int coins = GameData.coin;
         Tap("content/ShopPanelItem(Clone)/btn");   // the first pack: 100 coins
@@ -95,7 +64,7 @@ public class ScreenTests
     [Fact]
     public void ShopFreeCoinsForAVideoFiveTimes()
     {
-        Lobby();
+        Game.Lobby();
         Tap("ShopBtn");
         int coins = GameData.coin;
         for (int i = 0; i < 5; i++)
@@ -111,14 +80,14 @@ public class ScreenTests
     [Fact]
     public void SettingsSoundOffIsKeptAndTurnsBackOn()
     {
-        Lobby();
+        Game.Lobby();
         Tap("SettingBtn");
         Tap("SettingPanel(Clone)/MusicBox/musicBtn");
         Assert.Equal(0, gdk_music.Instance.GetSoundVolume());
         Tap("SettingPanel(Clone)/closeBtn");
         Assert.False(Open("SettingPanel(Clone)"));
 
-        Lobby(keepSave: true);
+        Game.Lobby(keepSave: true);
         Tap("SettingBtn");
         Assert.Equal(0, Engine.Find("SettingPanel(Clone)/MusicBox").GetComponent<MusicBox>().soundVolume);
         Tap("SettingPanel(Clone)/MusicBox/musicBtn");
@@ -127,9 +96,9 @@ public class ScreenTests
 
     static void Play()
     {
-        Lobby();
+        Game.Lobby();
         Tap("StartBtn");
-        StepUntil(() => Scene() == SceneID.PLAY);
+        Game.StepUntil(() => Game.Scene() == SceneID.PLAY);
     }
 
     [Fact]
@@ -142,17 +111,17 @@ public class ScreenTests
 
         Tap("stopBtn");
         Tap("StopLayer(Clone)/restartBtn");
-        StepUntil(() => !Open("StopLayer(Clone)") && Open("YuLan(Clone)"));
+        Game.StepUntil(() => !Open("StopLayer(Clone)") && Open("YuLan(Clone)"));
 
         Tap("stopBtn");
         Tap("StopLayer(Clone)/lobbyBtn");
-        StepUntil(() => Scene() == SceneID.START);
+        Game.StepUntil(() => Game.Scene() == SceneID.START);
     }
 
     [Fact]
     public void WelcomeRewardIsGivenAndCloses()
     {
-        Lobby();
+        Game.Lobby();
         Tap("LevelInfoBox/Button");
         int coins = GameData.coin;
         foreach (Text text in Engine.Find("GameDebugLayer(Clone)/boxContent").GetComponentsInChildren<Text>())
@@ -169,7 +138,7 @@ public class ScreenTests
     [Fact]
     public void WordInfoPagesTurnWithTheirDots()
     {
-        Lobby();
+        Game.Lobby();
         gdk_game_manager.showAlert(AlertID.WORD_INFO_ALERT, node =>
             node.GetComponent<WordInfoAlert>().OnData(new List<string> { "ADS", "COIN" }));
         Engine.Step();

@@ -24,41 +24,22 @@ public class SdkTests
         this.output = output;
     }
 
-    // Frames until the answer came (GameSDK pumps Common.SendMessageByMainThread every frame).
-    static void StepUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 500 && !done(); i++)
-        {
-            Engine.Step();
-            Thread.Sleep(10);
-        }
-    }
-
     static HttpClient.WebData? Get(string url)
     {
         HttpClient.WebData? answer = null;
         int mainThread = Thread.CurrentThread.ManagedThreadId;
         int answeredOn = -1;
         HttpClient.Request(url, string.Empty, data => { answeredOn = Thread.CurrentThread.ManagedThreadId; answer = data; }, "GET", true, 5);
-        StepUntil(() => answer != null);
+        Game.StepUntil(() => answer != null);   // GameSDK pumps Common.SendMessageByMainThread every frame
         Assert.Equal(mainThread, answeredOn);
         return answer;
-    }
-
-    static readonly string switches = SwitchServer.Start(0);
-
-    // Boot starts the SDK too (LogoScene): its switch request goes to the stand-in.
-    static void Boot()
-    {
-        SDKManager.GmPath = switches;
-        Engine.Boot();
     }
 
     [Fact]
     public void HttpGetIsAnsweredOnTheMainThread()
     {
-        Boot();
-        HttpClient.WebData? answer = Get(switches + "?userId=1");
+        Game.Lobby();
+        HttpClient.WebData? answer = Get(SDKManager.GmPath + "?userId=1");
         Assert.True(answer.Value.isSuccess);
         Assert.Equal(File.ReadAllText(SwitchServer.FilePath), answer.Value.msg);
     }
@@ -66,7 +47,7 @@ public class SdkTests
     [Fact]
     public void RefusedHttpGetIsAnsweredFailed()
     {
-        Boot();
+        Game.Lobby();
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;

@@ -202,7 +202,8 @@ namespace UnityEngine
             Send<IPointerDownHandler>(pressTarget, h => h.OnPointerDown(e));
             dragTarget = Send<IBeginDragHandler>(pressTarget, h => h.OnBeginDrag(e));
         }
-        public static void Move(float x, float y)
+        /// <summary>Finger moved; with a path, it has moved onto that object (pointer enter).</summary>
+        public static void Move(float x, float y, string over = null)
         {
             var p = new Vector2(x, y);
             var e = pointer ?? new PointerEventData { pressPosition = p };
@@ -211,6 +212,7 @@ namespace UnityEngine
             Input.mousePosition = new Vector3(x, y, 0f);
             moved = true;
             Send<IDragHandler>(dragTarget ?? pressTarget, h => h.OnDrag(e));
+            if (over != null) Send<IPointerEnterHandler>(Need(over), h => h.OnPointerEnter(e));
         }
         /// <summary>Finger up: pointer up, end drag (a click when the finger did not move).</summary>
         public static void Release(float x, float y)

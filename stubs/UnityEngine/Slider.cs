@@ -1,10 +1,11 @@
 // Stand-in of UnityEngine.UI.Slider and Scrollbar: not the real thing; hold a value and report changes.
-// Nothing drags them: a test or the view sets value.
+// A finger pressed or dragged on a Slider sets its value from the x across its width, as Unity's does.
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Slider : Selectable
+    public class Slider : Selectable, IPointerDownHandler, IDragHandler
     {
         public class SliderEvent : UnityEvent<float> { }
 
@@ -24,6 +25,16 @@ namespace UnityEngine.UI
                 m_Value = v;
                 onValueChanged.Invoke(v);
             }
+        }
+
+        public void OnPointerDown(PointerEventData e) { OnDrag(e); }
+
+        public void OnDrag(PointerEventData e)
+        {
+            if (!IsInteractable()) return;
+            var rt = (RectTransform)transform;
+            float left = Camera.main.WorldToScreenPoint(rt.position).x - rt.rect.width / 2;
+            value = minValue + (maxValue - minValue) * Mathf.Clamp01((e.position.x - left) / rt.rect.width);
         }
     }
 
