@@ -44,6 +44,7 @@ public class BallBoxModule : gdk_base_Imodule
         {
             if (b != null)
             {
+                b.CancelShoot();
                 Object.Destroy(b.gameObject);
             }
         }

@@ -6,7 +6,6 @@ using static GDK;
 /// 球的移动: the ball's own component. state follows BallState: SLEEP while it rests at the muzzle,
 /// Battle (the in-flight state BallFindWay calls NORMAL) from its launch until its first contact,
 /// BACK once it has bounced (or is recalled), Bore while BallFindWay tweens it to the muzzle.
-/// The engine here runs no physics, so Update moves the ball by its Rigidbody2D velocity.
 /// </summary>
 public class BallMove : MonoBehaviour
 {
@@ -69,10 +68,6 @@ public class BallMove : MonoBehaviour
             state = BallState.Battle;
             rig.velocity = shootVelocity;
             ModuleManger.Module<BallBoxModule>().OnSendOut();
-        }
-        if (state == BallState.Battle || state == BallState.BACK)
-        {
-            transform.position += (Vector3)(rig.velocity * Time.deltaTime);
         }
     }
 

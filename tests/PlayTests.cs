@@ -68,7 +68,7 @@ public class PlayTests
         Assert.Equal(new[] { "1", "1", "2" }, Array.ConvertAll(blocks, Num));
 
         Fire();
-        Assert.NotEqual(-420f, Engine.Find("ball_1").transform.position.y);
+        Assert.True(Engine.Find("ball_1").GetComponent<Rigidbody2D>().velocity.y > 0);
         string block = "EnemyBox/" + blocks[0].name;
         Engine.Contact("ball_1", block);
         Engine.Step();
