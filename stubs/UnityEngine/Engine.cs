@@ -131,12 +131,20 @@ namespace UnityEngine
         /// <summary>Thread-safe; the action runs at the start of the next Step.</summary>
         public static void RunNextFrame(Action a) { lock (nextFrame) nextFrame.Add(a); }
 
-        /// <summary>By '/' path from a scene root, else the first active object whose path ends with it.</summary>
+        /// <summary>By '/' path from a scene root, else the first active object whose path ends with it;
+        /// PATH#N: the N-th active object whose path ends with PATH (items of a list share a name).</summary>
         public static GameObject Find(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
             path = path.Trim('/');
             var all = World.AllInOrder();
+            int hash = path.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out int n))
+            {
+                string end = "/" + path.Substring(0, hash).Trim('/');
+                foreach (var g in all) if (g.activeInHierarchy && ("/" + World.PathOf(g)).EndsWith(end) && --n == 0) return g;
+                return null;
+            }
             foreach (var g in all) if (g.activeInHierarchy && World.PathOf(g) == path) return g;
             foreach (var g in all) if (g.activeInHierarchy && ("/" + World.PathOf(g)).EndsWith("/" + path)) return g;
             foreach (var g in all) if (World.PathOf(g) == path) return g;
