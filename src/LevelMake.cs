@@ -147,10 +147,12 @@ public class LevelMake : MonoBehaviour
 					item.GetComponent<itemMake> ().initData (it.type, it.typeID);
 					item.GetComponent<itemMake> ().setNum (it.num);
 					item.GetComponent<itemMake> ().setImage (curChoose.getSprite (it.typeID, it.type));
+					item.GetComponent<itemMake> ().setOpen (it.bOpen);
 				} else {
 					item.GetComponent<itemMake> ().initData (0, 0);
 					item.GetComponent<itemMake> ().setNum (0);
 					item.GetComponent<itemMake> ().setImage (curChoose.getSprite (0, 0));
+					item.GetComponent<itemMake> ().setOpen (true);
 				}
 				count++;
 			}
@@ -173,6 +175,7 @@ public class LevelMake : MonoBehaviour
 						go.GetComponent<itemMake> ().initData (it.type, it.typeID);
 						go.GetComponent<itemMake> ().setNum (it.num);
 						go.GetComponent<itemMake> ().setImage (curChoose.getSprite (it.typeID, it.type));
+						go.GetComponent<itemMake> ().setOpen (it.bOpen);
 					}
 					count++;
 				}

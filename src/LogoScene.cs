@@ -9,6 +9,11 @@ public class LogoScene : gdk_base_scene
 {
     public override void OnStart()
     {
+        // 新的一天: 看视频领金币的次数重新计算
+        if (!gdk_utils.getTimeModelIsCurDay(gdk_game_manager.getLastTime()))
+        {
+            GameData.dayLookAd = 0;
+        }
         ModuleManger.Module<LogoSceneModule>().loadConfigJson();
         SDKManager.Init(() =>
         {

@@ -66,9 +66,18 @@ public class LevelMakeTests
         foreach (var d in file.Stage)
         {
             var c = cells[d.ID - 1];
-            Assert.Equal((d.ID, d.type, d.typeID, d.num), (c.ID, c.type, c.typeID, c.num));
+            Assert.Equal((d.ID, d.type, d.typeID, d.num, d.bOpen), (c.ID, c.type, c.typeID, c.num, c.defaultOpen));
         }
         Assert.Equal(file.Stage.Count, System.Array.FindAll(cells, c => c.type != 0).Length);
         Assert.Equal(file.Star[2].ToString(), Engine.Find("intputFieldStar3").GetComponent<InputField>().text);
+        Assert.False(cells[182 - 1].defaultOpen);
+
+        // Reloading into the same cells: an empty level box clears them all, open; level 3 closes 182 again.
+        Type("intputFieldLevelIn", "");
+        Engine.Tap("startBtn");
+        Assert.True(System.Array.TrueForAll(cells, c => c.type == 0 && c.defaultOpen));
+        Type("intputFieldLevelIn", "3");
+        Engine.Tap("startBtn");
+        Assert.False(cells[182 - 1].defaultOpen);
     }
 }

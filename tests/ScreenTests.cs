@@ -75,6 +75,38 @@ public class ScreenTests
         Assert.Equal(coins + 5 * 50, GameData.coin);
         Assert.False(Btn("adItem/btn").interactable);
         Assert.Equal("next day", Engine.Find("adItem/MoneyText").GetComponent<Text>().text);
+
+        // Five a day: a start on the same day keeps the count, a start on a new day resets it.
+        Game.Lobby(keepSave: true);
+        Assert.Equal(5, GameData.dayLookAd);
+        var yesterday = gdk_utils.getTimeModel();
+        yesterday.DayOfYear = (int.Parse(yesterday.DayOfYear) - 1).ToString();
+        gdk_localStorage.setString("gdk_lastTime", SimpleJson.SimpleJson.SerializeObject(yesterday));
+        Game.Lobby(keepSave: true);
+        Tap("ShopBtn");
+        Assert.True(Btn("adItem/btn").interactable);
+        coins = GameData.coin;
+        Tap("adItem/btn");
+        Engine.Wait(1);
+        Assert.Equal(coins + 50, GameData.coin);
+        Assert.Equal(1, GameData.dayLookAd);
+    }
+
+    [Fact]
+    public void TheDebugPanelsLogEntryShowsTheConsoleOfTheGamesLog()
+    {
+        Game.Lobby();
+        Assert.DoesNotContain("logText", Engine.Screen());
+        Tap("LevelInfoBox/Button");
+        foreach (Text text in Engine.Find("GameDebugLayer(Clone)/boxContent").GetComponentsInChildren<Text>())
+        {
+            if (text.text == "LOG") text.GetComponent<Button>().onClick.Invoke();
+        }
+        Engine.Step();
+        string log = Engine.Find("console/logText").GetComponent<Text>().text;
+        Assert.Contains("userId:10001", log);
+        Assert.Contains("LevelInfoBox OnStart!", log);
+        Assert.Contains("logText", Engine.Screen());
     }
 
     [Fact]

@@ -54,6 +54,7 @@ namespace UnityEngine
         /// <summary>Clears the world, calls the [RuntimeInitializeOnLoadMethod]s around loading the first scene.</summary>
         public static void Boot(string firstScene = null)
         {
+            Debug.mainThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
             World.Clear();
             Resources.Clear();
             SceneManager.Reset();
@@ -261,20 +262,21 @@ namespace UnityEngine
                 if (c is MonoBehaviour mb && !mb.destroyed) World.CallMessage(mb, message, arg, true);
         }
 
-        /// <summary>Active objects under each "Canvas", indented by depth, with their Text/InputField texts.</summary>
+        /// <summary>Active objects under each "Canvas" (or other object with a CanvasScaler), indented by depth, with their Text/InputField texts.</summary>
         public static string Screen()
         {
             var b = new StringBuilder();
             foreach (var g in World.AllInOrder())
             {
-                if (g.name != "Canvas" || !g.activeInHierarchy) continue;
+                if (!IsCanvas(g) || !g.activeInHierarchy) continue;
                 bool nested = false;
-                for (var t = g.transform.parent; t != null; t = t.parent) if (t.gameObject.name == "Canvas") nested = true;
+                for (var t = g.transform.parent; t != null; t = t.parent) if (IsCanvas(t.gameObject)) nested = true;
                 if (nested) continue;
                 foreach (Transform ch in g.transform) Lines(ch.gameObject, 0, b);
             }
             return b.ToString();
         }
+        static bool IsCanvas(GameObject g) { return g.name == "Canvas" || g.GetComponent<UI.CanvasScaler>() != null; }
         static void Lines(GameObject g, int depth, StringBuilder b)
         {
             if (!g.activeSelf || g.destroyed) return;

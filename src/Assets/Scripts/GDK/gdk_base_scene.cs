@@ -23,6 +23,7 @@ namespace Assets.Scripts.GDK
         {
             Debug.Log("Before scene loaded");
             gdk_game_manager.init();
+            GameObject.DontDestroyOnLoad(gdk_load.loadPrefab("Prefabs/Debugs/DebugConsole"));   //调试控制台, 常驻
         }
 
         /// <summary>
