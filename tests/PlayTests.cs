@@ -91,6 +91,35 @@ public class PlayTests
     }
 
     [Fact]
+    public void EveryLevelShipsAndLevelFiveIsPlayedToThePass()
+    {
+        BootToLobby(5);
+        var module = GDK.ModuleManger.Module<EnemyBoxModule>();
+        for (int n = 1; n <= GameManager.getMaxLevelNum(); n++)
+        {
+            LevelData data = module.loadGameConfigJson(n);
+            Assert.Equal(n.ToString(), data.Level);
+            Assert.True(data.Star[0] < data.Star[1] && data.Star[1] < data.Star[2], "level " + n);
+            Assert.True(data.Stage.TrueForAll(d => d.ID >= 34 && d.ID <= 264), "level " + n);
+        }
+
+        Play();
+        Assert.Contains("LV5", Engine.Screen());
+        itemMake[] blocks = Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>();
+        int hits = 0;
+        foreach (itemMake block in blocks) hits += block.num;
+        Fire();
+        for (int i = 0; i < hits; i++) Engine.Contact("ball_1", "EnemyBox/" + blocks[0].name);
+        Engine.Step();
+        Assert.Empty(Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>());
+
+        LandAll(Balls());
+        Engine.Wait(1);
+        Assert.Contains("Level:5", Engine.Screen());
+        Assert.Equal(3, GDK.ModuleManger.Module<LevelSceneModule>().GetLevelStars(5));
+    }
+
+    [Fact]
     public void TurnsMoveRowsDownAndTheBottomOpensRevive()
     {
         BootToLobby(4);
