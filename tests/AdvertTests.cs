@@ -63,6 +63,20 @@ public class AdvertTests : IDisposable
         Assert.Contains(UnityPlayerActivity.Adverts, a => a.StartsWith("remove") && a.Contains(Advans.GAMEBANNER));
     }
 
+    [Fact]
+    public void ACreateReplyWithoutItsOptionalExtraStillReachesItsCallback()
+    {
+        Game.Lobby();
+        var adverts = GameSDK.ModuleMgr.Module<FrameWork.Scripts.Module.GFW_Advert>();
+        var got = new List<string>();
+        adverts.CreateAdvert("300010", (ret, id, type, extra, o) => got.Add(ret + " " + id + " " + (extra ?? "none")), "1");
+        string data = "{\"ret\":1,\"placementId\":\"300010\",\"adId\":\"300010\",\"adType\":\"1\",\"companyId\":\"0\",\"rawData\":\"\"}";
+        GameObject.Find("GameSDK").SendMessage("OnCallBack", LitJson.JsonMapper.ToJson(new Dictionary<string, object> { { "methodName", "action" },
+            { "callbackId", 0 }, { "errorCode", ((int)platActionID.event_CreateAdvert).ToString() }, { "data", data } }));
+        Assert.Equal(new[] { "True 300010 none" }, got);
+        Assert.False(adverts._adVertList.ContainsKey("300010"));
+    }
+
     [Theory]
     [InlineData(true, AdDue)]
     [InlineData(false, AdOff)]

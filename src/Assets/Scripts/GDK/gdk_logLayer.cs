@@ -36,9 +36,8 @@ namespace Assets.Scripts.GDK
         {
             //一行40文字，截取后日志显示
             int cellCount = 40;
-            // Length-1 means splitting only starts at 42 characters, so a 41-character string
-            // stays one line. A 100-character string logs 40, then 40, then 20.
-            int strLength = str.Length-1;
+            // A string longer than 40 characters is split: 100 characters log 40, then 40, then 20.
+            int strLength = str.Length;
             // Caps the loop at 100 chunks (4000 characters). On the 101st pass the method returns
             // and the rest of the text is not logged.
             int error = 100;
@@ -56,7 +55,7 @@ namespace Assets.Scripts.GDK
                 }
                 string result = str.Substring(0,max);
                 str = str.Remove(0,max);
-                strLength = str.Length-1;
+                strLength = str.Length;
                 _log(result,time);
             }
             if(str!=string.Empty)

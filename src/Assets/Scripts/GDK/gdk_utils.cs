@@ -325,12 +325,14 @@ namespace Assets.Scripts.GDK
                 action();
             });
         }
+        // One generator for every call: new ones made in the same clock tick share a seed and give
+        // the same numbers.
+        static System.Random ran = new System.Random();
         /**
          * 生成随机数
          * */
         public static int Random(int minNum, int maxNum)
         {
-            System.Random ran = new System.Random();
             // The upper bound is exclusive, so Random(-3, 3) returns -3 to 2. Next throws if
             // minNum exceeds maxNum.
             int RandKey = ran.Next(minNum, maxNum);

@@ -12,7 +12,7 @@ namespace Assets.Scripts.GDK
 
         public gdk_www()
         {
-            GameObject go = GameObject.CreatePrimitive (PrimitiveType.Plane);
+            GameObject go = new GameObject ();
             go.name = "[wwwNode]";
             GameObject.DontDestroyOnLoad (go);
             wwwComponent = go.AddComponent<gdk_www_component> ();

@@ -25,7 +25,7 @@ using UnityEngine;
         // Resources.Load takes a path relative to a Resources folder, written without the file
         // extension.
         TextAsset textAsset = Resources.Load(fileName) as TextAsset;
-        Debug.Log("Resource:" + textAsset.text);
+        Debug.Log("Resource:" + (textAsset ? textAsset.text : null));
 
         return textAsset;
     }

@@ -83,7 +83,8 @@ namespace FrameWork.Scripts.Module
                             {
                                 // A "ret" of 1 means the advert was created; any other number is
                                 // reported as false.
-                                fun(int.Parse(temp["ret"].ToString()) == 1, adId, temp["adType"].ToString(), temp["callbackExtra"].ToString(), temp);
+                                // callbackExtra is optional: a platform may leave it out.
+                                fun(int.Parse(temp["ret"].ToString()) == 1, adId, temp["adType"].ToString(), temp.ContainsKey("callbackExtra") ? temp["callbackExtra"].ToString() : null, temp);
                             }
                             else
                             {
