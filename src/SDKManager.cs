@@ -37,7 +37,7 @@ public class SDKManager
 	public static void Init(Action callback = null)
 	{
 		// Sets up the platform, then logs in; switches are fetched only after login, and callback
-		// runs only once they arrive.
+		// runs once they arrive or their request fails.
 		SDKPlatCfg cfg = new SDKPlatCfg(0, 0);
 		cfg.appKey = "YOUR_APP_KEY";
 		cfg.domain = "jalnelio.com";
@@ -67,10 +67,15 @@ public class SDKManager
 	{
         GetGMData(delegate(JsonObject GMData)
         {
-            GetGMDataCallBack(GMData);
-            // Runs only on a successful fetch with a parseable body, so on a failed request the
-            // caller is never called back.
-            callback();
+            // GMData is null when no switch data came; the switches then keep their values.
+            if (GMData != null)
+            {
+                GetGMDataCallBack(GMData);
+            }
+            if (callback != null)
+            {
+                callback();
+            }
         });
 	}
 
@@ -223,15 +228,13 @@ public class SDKManager
 	{
 		HttpClient.Request(url, string.Empty, delegate(HttpClient.WebData data)
 		{
+			JsonObject GMData = null;
 			if (data.isSuccess)
 			{
-				// A body that is not a JSON object fails the cast and throws.
-				JsonObject GMData = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(data.msg);
-				if (GMData != null)
-				{
-					callback(GMData);
-				}
+				// A body that is not a JSON object gives no data, as a failed or timed-out request does.
+				Common.SafeCall(() => GMData = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(data.msg));
 			}
+			callback(GMData);
 		}, "GET", true, 10);
 	}
 
@@ -358,7 +361,7 @@ public class SDKManager
 			{
 				start = int.Parse(adInfo[0]),
 				end = int.Parse(adInfo[1]),
-				odds = float.Parse(adInfo[2]),
+				odds = float.Parse(adInfo[2], System.Globalization.CultureInfo.InvariantCulture),
 			};
 			data.Add(tmpModel);
 		}

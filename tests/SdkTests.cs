@@ -24,12 +24,12 @@ public class SdkTests
         this.output = output;
     }
 
-    static HttpClient.WebData? Get(string url)
+    static HttpClient.WebData? Get(string url, int timeOut = 5)
     {
         HttpClient.WebData? answer = null;
         int mainThread = Thread.CurrentThread.ManagedThreadId;
         int answeredOn = -1;
-        HttpClient.Request(url, string.Empty, data => { answeredOn = Thread.CurrentThread.ManagedThreadId; answer = data; }, "GET", true, 5);
+        HttpClient.Request(url, string.Empty, data => { answeredOn = Thread.CurrentThread.ManagedThreadId; answer = data; }, "GET", true, timeOut);
         Game.StepUntil(() => answer != null);   // GameSDK pumps Common.SendMessageByMainThread every frame
         Assert.Equal(mainThread, answeredOn);
         return answer;
@@ -45,7 +45,7 @@ public class SdkTests
     }
 
     [Fact]
-    public void RefusedHttpGetIsAnsweredFailed()
+    public void RefusedOrTimedOutHttpGetIsAnsweredFailed()
     {
         Game.Lobby();
         var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -54,6 +54,47 @@ public class SdkTests
         probe.Stop();
         HttpClient.WebData? answer = Get("http://127.0.0.1:" + port + "/none");
         Assert.False(answer.Value.isSuccess);
+
+        // A server that takes the connection and never answers: the timeout's answer comes on the main thread too.
+        var silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        answer = Get("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/silent", 1);
+        silent.Stop();
+        Assert.False(answer.Value.isSuccess);
+    }
+
+    [Fact]
+    public void StartGoesOnWithTheSwitchServerDownAndInitNeedsNoCallback()
+    {
+        Game.Lobby();
+        string live = SDKManager.GmPath;
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        SDKManager.GmPath = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/switch";
+        probe.Stop();
+        Engine.Boot();
+        Game.StepUntil(() => Game.Scene() == SceneID.START);
+
+        // Init with no callback takes the switches; the odds are read alike on a device whose decimal mark is a comma.
+        var errors = new List<string>();
+        Application.LogCallback onLog = (msg, trace, type) => { if (type == LogType.Exception) errors.Add(msg); };
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Application.logMessageReceived += onLog;
+        Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            SDKManager.GmPath = live;
+            SDKManager.AdSwitchList = new List<AdSwitchModel>();
+            SDKManager.Init();
+            Game.StepUntil(() => SDKManager.AdSwitchList.Count > 0);
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Empty(errors);
+        Assert.Equal(0.5f, SDKManager.AdSwitchList[0].odds);
     }
 
     [Fact]
@@ -121,7 +162,7 @@ public class SdkTests
 
         Assert.Equal(files["pack/a.txt"], File.ReadAllBytes(outDir + "pack/a.txt"));
         Assert.Equal(files["pack/sub/b.bin"], File.ReadAllBytes(outDir + "pack/sub/b.bin"));
-        Assert.False(File.Exists(outDir + "root.txt"));
+        Assert.Equal(files["root.txt"], File.ReadAllBytes(outDir + "root.txt"));
         output.WriteLine("unzipped pack/a.txt: " + File.ReadAllText(outDir + "pack/a.txt"));
         Directory.Delete(dir, true);
     }
@@ -132,7 +173,7 @@ public class SdkTests
         string dir = Path.Combine(Path.GetTempPath(), "sdk-file-" + Guid.NewGuid().ToString("N"));
         string src = Path.Combine(dir, "src.txt");
         Directory.CreateDirectory(dir);
-        FileUtil.WriteToFile(src, Encoding.UTF8.GetBytes("abc"));
+        FileUtil.WriteToFile(src, "abc");   // the text overload creates a new file too
 
         string copy = Path.Combine(dir, "copies", "copy.txt");
         Assert.True(FileUtil.CopyTo(src, copy));

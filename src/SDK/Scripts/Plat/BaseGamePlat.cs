@@ -95,7 +95,11 @@ namespace SDK.Scripts.Plat
 
         private void UpdateChannel()
         {
-            Channel = DoAction(platActionID.actionGetChannelId);
+            string channel = DoAction(platActionID.actionGetChannelId);
+            if (channel != string.Empty)
+            {
+                Channel = channel;
+            }
             Debuger.Log("channel = " + Channel);
         }
 
@@ -247,9 +251,9 @@ namespace SDK.Scripts.Plat
 
         public void OnLoginBack(int code, string data)
         {
-            if (code == 1)
+            if (code == 1 && !ParseLoginMsg(data))
             {
-                ParseLoginMsg(data);
+                code = 0;
             }
 
             if (gamePlatEvent != null)

@@ -29,7 +29,7 @@ namespace SDK.Scripts.Plat
             }
 
             string sign = GetSecretSign(guest, pwd, timeStamp, username, Cfg.appKey);
-            string loginNote = string.Format(note102, guest, Channel,GameId, GameVersion, timeStamp, sign, username, pwd);
+            string loginNote = string.Format(note102, guest, System.Uri.EscapeDataString(Channel),GameId, GameVersion, timeStamp, sign, System.Uri.EscapeDataString(username), pwd);
 
             ReqWebLogin(loginNote);
         }

@@ -14,6 +14,7 @@ namespace SDK.Scripts.Utils
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(strToEncrypt);
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             byte[] hash = md5.ComputeHash(bytes);
+            md5.Clear();
             string value = string.Empty;
             for (int i = 0; i < hash.Length; i++)
             {

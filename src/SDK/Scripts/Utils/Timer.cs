@@ -23,12 +23,12 @@ namespace SDK.Scripts.Utils
 			long time_stamp;
             if(isMS)
             {
-				// Convert.ToInt64 rounds to nearest, so 1.6 s gives 2 rather than 1.
-				time_stamp = System.Convert.ToInt64(ts.TotalMilliseconds);
+				// Truncated, as Unix time is, so 1.6 s gives 1.
+				time_stamp = (long)ts.TotalMilliseconds;
             }
             else
             {
-				time_stamp = System.Convert.ToInt64(ts.TotalSeconds);
+				time_stamp = (long)ts.TotalSeconds;
 			}
 			return time_stamp;
 		}
@@ -55,6 +55,7 @@ namespace SDK.Scripts.Utils
 					// Cleared so a repeated Elapsed cannot run cb twice.
 					cb = null;
                 }
+				temp_time.Close();
 			};
 			return temp_time;
 		}

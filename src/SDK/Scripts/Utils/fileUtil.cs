@@ -140,7 +140,7 @@ namespace SDK.Scripts.Utils
                     stream.Read(data, 0, data.Length);
 
                     string content = string.Empty;
-                    if (writeBom)
+                    if (writeBom && HasBom(data))
                     {
                         content = Encoding.UTF8.GetString(data, 3, data.Length - 3);
                     }
@@ -166,16 +166,14 @@ namespace SDK.Scripts.Utils
         /// <returns></returns>
         public static byte[] FileStreamReadFile(string path)
         {
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            //创建文件长度缓冲区
-            byte[] bytes = new byte[fs.Length];
-            //读取文件
-            fs.Read(bytes, 0, bytes.Length);
-            //释放文件读取流
-            fs.Close();
-            fs.Dispose();
-            fs = null;
-            return bytes;
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                //创建文件长度缓冲区
+                byte[] bytes = new byte[fs.Length];
+                //读取文件
+                fs.Read(bytes, 0, bytes.Length);
+                return bytes;
+            }
         }
 
         /// <summary>
@@ -192,12 +190,11 @@ namespace SDK.Scripts.Utils
                 {
                     Byte[] info = System.Text.Encoding.UTF8.GetBytes(content);
                     //获取文件的输出流(模式为往文件末尾写入)
-                    FileStream temp = new FileStream(path, FileMode.Append, FileAccess.Write);
-                    //以输入流(二进制)的形式写入文件
-                    temp.Write(info, 0, info.Length);
-                    //关闭资源
-                    temp.Close();
-                    temp.Dispose();
+                    using (FileStream temp = new FileStream(path, FileMode.Append, FileAccess.Write))
+                    {
+                        //以输入流(二进制)的形式写入文件
+                        temp.Write(info, 0, info.Length);
+                    }
 
                     return true;
                 }
@@ -218,17 +215,14 @@ namespace SDK.Scripts.Utils
         /// <param name="content"></param>
         public static void WriteToFile(string path, string content)
         {
-            if (File.Exists(path))
+            try
             {
-                try
-                {
-                    Byte[] info = Encoding.UTF8.GetBytes(content);
-                    WriteToFile(path, info);
-                }
-                catch (System.IO.IOException ex)
-                {
-                    Debuger.LogError("write file faild = " + ex.Message);
-                }
+                Byte[] info = Encoding.UTF8.GetBytes(content);
+                WriteToFile(path, info);
+            }
+            catch (System.IO.IOException ex)
+            {
+                Debuger.LogError("write file faild = " + ex.Message);
             }
         }
 
@@ -243,10 +237,10 @@ namespace SDK.Scripts.Utils
             {
                 try
                 {
-                    FileStream fs = new FileStream(path, FileMode.Truncate, FileAccess.Write);
-                    fs.Write(bytes, 0, bytes.Length);
-                    fs.Close();
-                    fs.Dispose();
+                    using (FileStream fs = new FileStream(path, FileMode.Truncate, FileAccess.Write))
+                    {
+                        fs.Write(bytes, 0, bytes.Length);
+                    }
                 }
                 catch (System.IO.IOException ex)
                 {
@@ -257,9 +251,10 @@ namespace SDK.Scripts.Utils
             {
                 try
                 {
-                    FileStream fs = new FileStream(path, FileMode.Create);
-                    fs.Write(bytes, 0, bytes.Length);
-                    fs.Dispose();
+                    using (FileStream fs = new FileStream(path, FileMode.Create))
+                    {
+                        fs.Write(bytes, 0, bytes.Length);
+                    }
                 }
                 catch (System.IO.IOException ex)
                 {
@@ -347,7 +342,7 @@ namespace SDK.Scripts.Utils
                     }
 
                     string directoryName = Path.GetDirectoryName(theEntry.Name);
-                    if (directoryName.Length <= 0)
+                    if (directoryName.Length <= 0 && !dir.Equals(string.Empty))
                     {
                         continue;
                     }

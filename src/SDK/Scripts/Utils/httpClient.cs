@@ -47,10 +47,10 @@ namespace SDK.Scripts.Utils
 
         public static void Request(string url, string param, WebCallBack webCallBack, string type = "GET", bool isTimeOut = true, int timeOut = 10)
         {
-            if (url.StartsWith("https", StringComparison.OrdinalIgnoreCase))
+            if (url != null && url.StartsWith("https", StringComparison.OrdinalIgnoreCase))
             {
                 System.Net.ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == SslPolicyErrors.None;
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Ssl3 | System.Net.SecurityProtocolType.Tls;
+                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls13;
             }
             Common.SafeCall(() =>
                {
@@ -135,44 +135,48 @@ namespace SDK.Scripts.Utils
                                                        }
                                                        else
                                                        {
-                                                           HttpWebResponse r = req.EndGetResponse(ar) as HttpWebResponse;
-                                                           if (r.StatusCode == HttpStatusCode.OK)
+                                                           using (HttpWebResponse r = req.EndGetResponse(ar) as HttpWebResponse)
                                                            {
-                                                               string content = string.Empty;
-                                                               using (StreamReader reader = new StreamReader(r.GetResponseStream()))
+                                                               if (r.StatusCode == HttpStatusCode.OK)
                                                                {
-                                                                   content = reader.ReadToEnd();
+                                                                   string content = string.Empty;
+                                                                   using (StreamReader reader = new StreamReader(r.GetResponseStream()))
+                                                                   {
+                                                                       content = reader.ReadToEnd();
+                                                                   }
+                                                                   if (webCallBack != null)
+                                                                   {
+                                                                       WebData data;
+                                                                       data.isSuccess = true;
+                                                                       data.msg = content;
+                                                                       data.param = rState.param;
+                                                                       data.statedesc = r.StatusDescription;
+                                                                       webCallBack(data);
+                                                                   }
                                                                }
-                                                               if (webCallBack != null)
+                                                               else
                                                                {
-                                                                   WebData data;
-                                                                   data.isSuccess = true;
-                                                                   data.msg = content;
-                                                                   data.param = rState.param;
-                                                                   data.statedesc = r.StatusDescription;
-                                                                   webCallBack(data);
+                                                                   if (webCallBack != null)
+                                                                   {
+                                                                       WebData data;
+                                                                       data.isSuccess = false;
+                                                                       data.msg = string.Empty;
+                                                                       data.param = rState.param;
+                                                                       data.statedesc = r.StatusDescription;
+                                                                       webCallBack(data);
+                                                                   }
+                                                                   Debuger.LogError("HttpStatusCode = " + r.StatusCode);
                                                                }
                                                            }
-                                                           else
-                                                           {
-                                                               if (webCallBack != null)
-                                                               {
-                                                                   WebData data;
-                                                                   data.isSuccess = false;
-                                                                   data.msg = string.Empty;
-                                                                   data.param = rState.param;
-                                                                   data.statedesc = r.StatusDescription;
-                                                                   webCallBack(data);
-                                                               }
-                                                               Debuger.LogError("HttpStatusCode = " + r.StatusCode);
-                                                           }
-
-                                                           r.Close();
                                                        }
 
                                                    }
                                                    catch (WebException ex)
                                                    {
+                                                       if (ex.Response != null)
+                                                       {
+                                                           ex.Response.Close();
+                                                       }
                                                        if (webCallBack != null)
                                                        {
                                                            WebData data;
@@ -208,6 +212,7 @@ namespace SDK.Scripts.Utils
                     {
                         Debuger.LogDebug("req web timeout ,url " + rState.url);
                         rState.waitHandle.Unregister(rState.doDone);
+                        rState.isTimeOut = true;
                         WebData data;
                         WebCallBack callback = rState.webCallBack;
                         if (callback != null)
@@ -216,9 +221,8 @@ namespace SDK.Scripts.Utils
                             data.msg = string.Empty;
                             data.param = rState.param;
                             data.statedesc = string.Empty;
-                            callback(data);
+                            Common.ChildThreadCall(() => callback(data));
                         }
-                        rState.isTimeOut = true;
                         req.Abort();
                     }else{
                         Debuger.LogError("TimeoutCallback request is null");
