@@ -136,8 +136,69 @@ public class SdkTests
         output.WriteLine("response body: " + Encoding.UTF8.GetString(got[1].msgBody));
     }
 
+    static void WriteFrame(Stream to, int seq, int bodyLen)
+    {
+        var nm = new NetMsg
+        {
+            msgProxy = new ProxyMsg { mLen = 32 + bodyLen, mType = 2, mSeq = seq },
+            msgHead = new MsgHead { mLen = 16 + bodyLen, mType = 2, mReserve = 0x0102, mCmd = 100, mSeq = seq },
+            msgBody = new byte[bodyLen],
+        };
+        byte[] bytes = null;
+        Assert.True(nm.ObjectToBytes(ref bytes));
+        to.Write(bytes, 0, bytes.Length);
+    }
+
     [Fact]
-    public void UnZipFileUnpacksFoldersAndSkipsRootEntries()
+    public void TcpFramesPastAFullBufferAndTheServersCloseAreReported()
+    {
+        // A plain server: a 69800-byte frame cut short, then its tail with one more frame, then a graceful close.
+        var data = new MemoryStream();
+        WriteFrame(data, 1, 69768);
+        WriteFrame(data, 2, 100);
+        byte[] all = data.ToArray();
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var server = new Thread(() =>
+        {
+            using (TcpClient c = listener.AcceptTcpClient())
+            {
+                c.GetStream().Write(all, 0, 69000);
+                Thread.Sleep(300);
+                c.GetStream().Write(all, 69000, all.Length - 69000);
+                Thread.Sleep(300);
+            }
+            listener.Stop();
+        });
+        server.Start();
+
+        var client = new TCPClict("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+        var got = new List<NetMsg>();
+        var closed = new ManualResetEvent(false);
+        TCPClict.NetRecvDataEventHandler onRecv = msg => { lock (got) got.Add(msg); };
+        TCPClict.NetDisEventHandler onDis = () => closed.Set();
+        TCPClict.NetDataRecv += onRecv;
+        TCPClict.NetDisEvent += onDis;
+        try
+        {
+            client.Connect();
+            Assert.True(closed.WaitOne(5000));
+            Assert.False(client.IsConnected);
+        }
+        finally
+        {
+            TCPClict.NetDataRecv -= onRecv;
+            TCPClict.NetDisEvent -= onDis;
+            client.Close(false);
+        }
+        Assert.Equal(2, got.Count);
+        Assert.Equal(69768, got[0].msgBody.Length);
+        Assert.Equal(0x0102, got[0].msgHead.mReserve);
+        Assert.Equal(100, got[1].msgBody.Length);
+    }
+
+    [Fact]
+    public void UnZipFileUnpacksFoldersAndRootEntries()
     {
         string dir = Path.Combine(Path.GetTempPath(), "sdk-zip-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);

@@ -13,7 +13,8 @@ namespace SDK.Scripts.Network
 
         /// <summary>
         /// Writes con at startIndex in big-endian order, taking Marshal.SizeOf(con) bytes. Only
-        /// short, int and byte are converted. For example, the int 1 is written as 00 00 00 01.
+        /// short, int and byte are converted. For example, the int 1 is written as 00 00 00 01 and the
+        /// short 1 as 00 01.
         /// </summary>
         protected void ConvertByte<T>(T con, byte[] bytes, int startIndex)
         {
@@ -38,7 +39,7 @@ namespace SDK.Scripts.Network
             {
                 temp[0] = Convert.ToByte(con);
             }
-            Array.Copy(temp, 0, bytes, startIndex, length);
+            Array.Copy(temp, temp.Length - length, bytes, startIndex, length);
         }
 
         /// <summary>
@@ -297,7 +298,7 @@ namespace SDK.Scripts.Network
 
             if (SpliteHeadMsg(mReserve, bytes, ref startIndex, out byteResult))
             {
-                mReserve = BitConverter.ToInt16(byteResult, 0);
+                mReserve = IPAddress.NetworkToHostOrder(BitConverter.ToInt16(byteResult, 0));
             }
             else
             {

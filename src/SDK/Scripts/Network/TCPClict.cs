@@ -164,6 +164,8 @@ namespace SDK.Scripts.Network
         private void OnConnectSuccess(object sender)
         {
             UDSocket.NetDataRecv += OnRecvMessage;
+            //发送连接前缓存的数据
+            SendMessage();
             if (NetConnEvent != null)
             {
                 NetConnEvent(true);
@@ -257,6 +259,11 @@ namespace SDK.Scripts.Network
                 {
                     //缓存数据包已足够大，解析现有数据包
                     ParseMessage();
+                }
+                if (_bufRecv_len + len > _bufferRecv.Length)
+                {
+                    //解析后仍放不下（包未收完），扩大接收缓存
+                    Array.Resize(ref _bufferRecv, _bufRecv_len + len);
                 }
 
                 Array.Copy(msg, 0, _bufferRecv, _bufRecv_len, len);

@@ -137,6 +137,12 @@ namespace SDK.Scripts.Network
                 OnConnectError();
                 return false;
             }
+            catch (FormatException fe)
+            {
+                Debuger.LogError("connet error : " + fe.Message);
+                OnConnectError();
+                return false;
+            }
 
             return true;
         }
@@ -155,8 +161,8 @@ namespace SDK.Scripts.Network
                         if (_socket.Connected)
                         {
                             _socket.Shutdown(SocketShutdown.Both);
-                            _socket.Close();
                         }
+                        _socket.Close();
                     }
                     catch (System.Exception e)
                     {
@@ -202,6 +208,7 @@ namespace SDK.Scripts.Network
             if (_isConnect == false)
             {
                 Debuger.Log("已经在断开状态");
+                _socket = null;
                 return;
             }
             _isConnect = false;
@@ -223,6 +230,10 @@ namespace SDK.Scripts.Network
         {
             Common.SafeCall(() =>
             {
+                if (_socket != null)
+                {
+                    _socket.Close();
+                }
                 _socket = null;
                 if (ConnectError != null)
                 {
@@ -335,6 +346,11 @@ namespace SDK.Scripts.Network
                 }
                 return;
             }
+            catch (ObjectDisposedException)
+            {
+                //连接未完成时已关闭socket
+                return;
+            }
             finally
             {
                 Debuger.Log("conn server " + state.addr.ip + ":" + state.addr.port + " " + isSuccess);
@@ -353,6 +369,10 @@ namespace SDK.Scripts.Network
             Socket client = state.socket;
             if (client == null || !client.Connected || _isConnect==false)
             {
+                if (_isConnect)
+                {
+                    Close();
+                }
                 return;
             }
 
@@ -363,6 +383,7 @@ namespace SDK.Scripts.Network
                 if (numberOfBytesReceived == 0)
                 {
                     Debuger.Log("接收数据正常退出");
+                    Close();
                     return;
                 }
                 else if (numberOfBytesReceived < 0)
