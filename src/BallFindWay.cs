@@ -159,7 +159,8 @@ public class BallFindWay : gdk_base_UI
 	}
 
     /// <summary>
-    /// Unlike OnTriggerStay2D, only NORMAL is skipped here.
+    /// As in OnTriggerStay2D, balls in flight (Battle), resting (SLEEP) or already tweening (Bore)
+    /// are skipped here, so each ball sent out is counted once.
     /// </summary>
     void OnTriggerEnter2D(Collider2D ball)//碰撞进行
     {
@@ -171,7 +172,7 @@ public class BallFindWay : gdk_base_UI
         var state = ball.GetComponent<BallMove>().state;
 
         //若是球 返回的过程中碰撞了 墙体 
-        if (state == BallState.Battle)
+        if (state == BallState.Battle || state == BallState.SLEEP || state == BallState.Bore)
         {
             return;
         }

@@ -320,7 +320,7 @@ public class EnemyBox : gdk_base_UI
     {
         bool isfullShow = false;
         bool isback= false;
-        for (int i = 0; i < 21; i++)
+        for (int i = 0; i < maxLine; i++)
         {
             for (int j = 0; j < 11; j++)
             {
@@ -424,12 +424,12 @@ public class EnemyBox : gdk_base_UI
 	}
 
 	/// <summary>
-	/// True when any block still sits in rows endL to 20, that is, waiting above the view.
+	/// True when any block still sits in rows endL and up, that is, waiting above the view.
 	/// </summary>
 	private bool checkMore()
     {
 		bool flag = false;
-		for (int i = 0; i < 21; i++)
+		for (int i = 0; i < maxLine; i++)
         {
             if (i >= endL)
             {
@@ -619,7 +619,7 @@ public class EnemyBox : gdk_base_UI
                 if(flag == true)
                 {
                     nn++;
-                    if(nn > 3)
+                    if(nn > 2)
                     {
                         continue;
                     }

@@ -107,7 +107,7 @@ public class LineManager : MonoBehaviour
                     changed = true;
                     // For the same example this gives (351, 468), which normalizes to (0.6, 0.8),
                     // the x-mirror of the aim.
-                    curTopdirect = new Vector2(formPos.x + 360.0f - 9, formPos.y + rh - r);
+                    curTopdirect = new Vector2(formPos.x + 360.0f - 9, rh - r - formPos.y);
                     curTopdirect = curTopdirect.normalized;
                     bigBallGO.localPosition = curStartPos;
                 }
@@ -128,7 +128,7 @@ public class LineManager : MonoBehaviour
                     curStartPos = new Vector2(360.0f - 9, rh - r);
                     index = i;
                     changed = true;
-                    curTopdirect = new Vector2(formPos.x - 360.0f + 9, formPos.y + rh - r);
+                    curTopdirect = new Vector2(formPos.x - 360.0f + 9, rh - r - formPos.y);
                     curTopdirect = curTopdirect.normalized;
                     bigBallGO.localPosition = curStartPos;
                 }

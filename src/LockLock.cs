@@ -14,8 +14,8 @@ public class LockLock : gdk_base_UI
     /// <param name="bJia"></param>
     public void SetJiaJian(bool bJia)
     {
-        // Once called, isZheng moves together with isOpen from then on, whatever the argument.
-        isJiaJian = true;
+        // While on, isZheng moves together with isOpen.
+        isJiaJian = bJia;
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ public class SheXianH : gdk_base_UI
         gdk_game_manager.DispachEvent<EnemyData>(EventID.GAME_DAOJU_SHEXIAN, enemyData);
 
         //获取射线的动画
-        if (lineItems.Count == 1)
+        if (lineItems.Count != 0)
         {
             var ani = UnUsedToUsed();
             ani.gameObject.SetActive(true);
@@ -153,14 +153,13 @@ public class SheXianH : gdk_base_UI
     /// </summary>
     public Animator AddAnimator()
     {
-        if (lineItems.Count == 1)
+        if (lineItems.Count != 0)
         {
             return UnUsedToUsed();
         }
 
         var black = AddOpenClose("zhixian_heng");
         var ani = black.GetComponent<Animator>();
-        lineItems.Add(ani);
         return ani;
     }
 }

@@ -34,10 +34,11 @@ public class SheXianV : gdk_base_UI {
     }
 
     /// <summary>
-    /// Clears the hit flag for a new round.
+    /// Clears both flags so a pooled item can be hit and recycled again in a new round.
     /// </summary>
     public void OnRestart() {
         trigger.isTrigger = false;
+        isRecive = false;
     }
 
     /// <summary>
@@ -153,7 +154,6 @@ public class SheXianV : gdk_base_UI {
 
         var black = AddOpenClose("zhixian_shu");
         var ani = black.GetComponent<Animator>();
-        lineItems.Add(ani);
         return ani;
     }
 }

@@ -191,7 +191,6 @@ public class SheXianX : gdk_base_UI
 
         var black = AddOpenClose("zhixian_shu");
         var ani = black.GetComponent<Animator>();
-        lineItems.Add(ani);
         return ani;
     }
 
@@ -209,12 +208,11 @@ public class SheXianX : gdk_base_UI
     {
         if (lineHItems.Count != 0)
         {
-            return UnUsedToUsed();
+            return UnHUsedToUsed();
         }
 
         var black = AddHOpenClose("zhixian_heng");
         var ani = black.GetComponent<Animator>();
-        lineHItems.Add(ani);
         return ani;
     }
 }

@@ -150,10 +150,15 @@ public class ZhangAiWu: gdk_base_UI
         setNum(num);
 
         // Reads num back, relying on setNum to have stored the new value. The bomb fires before
-        // removal, while this obstacle still exists.
+        // removal, while this obstacle still exists. An obstacle already cleared (hit again before
+        // its destroy, or hit back by a bomb it set off) scores no more.
         if (itemMakeObj.num < 1)
         {
             checkBomb();
+            if (isRecive)
+            {
+                return;
+            }
             cleanItem();
             gdk_game_manager.DispachEvent(EventID.GAME_SCORE_ADD);
         }
@@ -284,8 +289,13 @@ public class ZhangAiWu: gdk_base_UI
             itemMakeObj.OpenState();
         }
         else if (itemMakeObj.type == 1 && itemMakeObj.typeID == 10) {
+            if (closeObject)
+            {
+                closeObject.SetActive(false);
+            }
             if (openObject)
             {
+                openObject.SetActive(true);
                 return;
             }
             else {
@@ -315,8 +325,13 @@ public class ZhangAiWu: gdk_base_UI
         }
         else if (itemMakeObj.type == 1 && itemMakeObj.typeID == 10)
         {
+            if (openObject)
+            {
+                openObject.SetActive(false);
+            }
             if (closeObject)
             {
+                closeObject.SetActive(true);
                 return;
             }
             else {

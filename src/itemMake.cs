@@ -82,7 +82,7 @@ public class itemMake : MonoBehaviour
         }
         else if (type == 1 && typeID == 10)
         {
-            setImage(gdk_game_manager.loadSprite("UI/Brick/tq_brick_5B"));
+            setImage(gdk_game_manager.loadSprite("UI/Brick/tq_brick_10B"));
         }
     }
 

@@ -127,8 +127,16 @@ public class PlayTests
         Transform low = Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>()[0].transform;
         Assert.Equal(-320f, low.localPosition.y);
 
+        // A ball resting at the muzzle that touches the launcher again is not counted twice: the
+        // turn ends with the last ball, not before it.
         Fire();
-        LandAll(Balls());
+        LandAll(Balls() - 1);
+        Engine.Contact("ball_1", "BallFindWay");
+        Engine.Wait(1);
+        Assert.Equal(-320f, low.localPosition.y);
+        Engine.Contact("ball_" + Balls(), "TopWall");
+        Engine.Contact("ball_" + Balls(), "BallFindWay");
+        Engine.Wait(12);
         Assert.Equal(-384f, low.localPosition.y);
         Assert.NotNull(Engine.Find("DangerBox"));
 
@@ -136,11 +144,13 @@ public class PlayTests
         LandAll(Balls());
         Assert.NotNull(Engine.Find("UserDaojuLayer(Clone)"));
 
+        // The revive bombs the bottom three rows: the blocks at the bottom (row 0) go, those three
+        // rows up (row 3) and above stay.
         Engine.Tap("fuhuoBtn");
         Engine.Wait(2);
         Assert.Null(Engine.Find("UserDaojuLayer(Clone)"));
         Assert.Null(Engine.Find("DangerBox"));
-        Assert.Equal(3, Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>().Length);
+        Assert.Equal(6, Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>().Length);
         Assert.Null(Engine.Find("GamePass(Clone)"));
     }
 
@@ -206,5 +216,123 @@ public class PlayTests
         Engine.Step();
         Engine.Step();
         Assert.NotSame(go, EnemyPool.GetInstance().GetObj("Prefabs/effect/fangkuai", "Prefabs/effect/fangkuai"));
+    }
+
+    // Level 3: a block (ID 175, 2) broken and then hit by the cross beam in its row in the same
+    // frame scores once; the door block (ID 182), shut at the start, shows only its open door after
+    // the turn.
+    [Fact]
+    public void ABrokenBlockScoresOnceAndTheDoorShowsOneState()
+    {
+        BootToLobby(3);
+        Play();
+        Transform door = Engine.Find("EnemyBox/Prefabs/Type1/type_1_10").transform;
+        Fire();
+        Engine.Contact("ball_1", "EnemyBox/Prefabs/Type1/type_1_0");
+        Engine.Contact("ball_1", "EnemyBox/Prefabs/Type1/type_1_0");
+        Engine.Contact("ball_2", "EnemyBox/Prefabs/Type2/type_2_5");
+        Engine.Step();
+        Assert.Equal(10, Engine.Find("ScoreBox").GetComponent<ScoreBox>().curScores);
+
+        LandAll(Balls());
+        Assert.True(door.Find("tanqiu_men02_zhang(Clone)").gameObject.activeSelf);
+        Assert.False(door.Find("tanqiu_men02_he(Clone)").gameObject.activeSelf);
+    }
+
+    // A level from the level maker with a block in its top row (ID 1, above the view) and two bombs
+    // side by side in view: breaking one breaks both, each scored once (10 + 20); the top block
+    // moves down each turn, and the level is not won while it waits above the view.
+    [Fact]
+    public void BombsScoreOnceAndBlocksAboveTheViewMoveDownAndKeepTheLevelOpen()
+    {
+        string path = System.IO.Path.Combine(Application.streamingAssetsPath, "Level/Level_9101_cfg.json");
+        System.IO.File.WriteAllText(path, "{\"Level\":\"9101\",\"Star\":[10,20,30],\"Stage\":["
+            + "{\"ID\":1,\"type\":1,\"typeID\":0,\"num\":1,\"bOpen\":true},{\"ID\":181,\"type\":1,\"typeID\":9,\"num\":1,\"bOpen\":true},"
+            + "{\"ID\":182,\"type\":1,\"typeID\":9,\"num\":1,\"bOpen\":true}]}");
+        try
+        {
+            BootToLobby(9101);
+            Play();
+            Transform top = Engine.Find("EnemyBox").GetComponentsInChildren<itemMake>(true)[0].transform;
+            Assert.Equal(1152f, top.localPosition.y);
+            Fire();
+            Engine.Contact("ball_1", "EnemyBox/Prefabs/Type1/type_1_9");
+            Engine.Step();
+            Assert.Equal(30, Engine.Find("ScoreBox").GetComponent<ScoreBox>().curScores);
+            LandAll(Balls());
+            Assert.Equal(1088f, top.localPosition.y);
+            Assert.Null(Engine.Find("GamePass(Clone)"));
+        }
+        finally
+        {
+            System.IO.File.Delete(path);
+        }
+    }
+
+    // Aiming from the muzzle (y -420) at either side wall: the guide bounces as the aim's x-mirror.
+    [Fact]
+    public void TheGuideBouncesOffEachWallAsTheMirrorOfTheAim()
+    {
+        BootToLobby();
+        Play();
+        LineManager guide = Engine.Find("LineManager").GetComponent<LineManager>();
+        Engine.Press("SelectPoint", 360, 700);
+        foreach (float x in new[] { 60f, 660f })
+        {
+            Engine.Move(x, 500);
+            Engine.Step();
+            Vector2 aim = ((Vector2)(guide.balls[1].localPosition - guide.balls[0].localPosition)).normalized;
+            Vector2 bounce = ((Vector2)(guide.balls[59].localPosition - Engine.Find("bigBall(Clone)").transform.localPosition)).normalized;
+            Assert.True(Vector2.Distance(new Vector2(-aim.x, aim.y), bounce) < 0.05f, aim + " " + bounce);
+        }
+    }
+
+    // Beam items hit by two balls at once, three times: each direction loads two beams, no more, and
+    // its idle list holds each once. A vertical item recycled, then handed out on a restart, is
+    // recycled again after its next hit.
+    [Fact]
+    public void BeamItemsReuseTheirBeamsAndComeBackToThePool()
+    {
+        foreach (var (level, names) in new[] { (3, new[] { "type_2_5" }), (2, new[] { "type_2_3", "type_2_2" }) })
+        {
+            BootToLobby(level);
+            Play();
+            Fire();
+            for (int round = 0; round < 3; round++)
+            {
+                foreach (string n in names)
+                {
+                    Engine.Contact("ball_1", "EnemyBox/Prefabs/Type2/" + n);
+                    Engine.Contact("ball_2", "EnemyBox/Prefabs/Type2/" + n);
+                }
+                Engine.Wait(2);
+            }
+            foreach (string n in names)
+            {
+                GameObject item = Engine.Find("EnemyBox/Prefabs/Type2/" + n);
+                var idle = new System.Collections.Generic.List<Animator>();
+                int lists = 0;
+                foreach (MonoBehaviour c in item.GetComponentsInChildren<MonoBehaviour>(true))
+                    foreach (var f in c.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+                        if (f.GetValue(c) is System.Collections.Generic.List<Animator> l) { idle.AddRange(l); lists++; }
+                Assert.Equal(2 * lists, item.GetComponentsInChildren<Animator>(true).Length);
+                Assert.Equal(2 * lists, idle.Count);
+                Assert.Equal(2 * lists, new System.Collections.Generic.HashSet<Animator>(idle).Count);
+            }
+        }
+
+        GameObject v = Engine.Find("EnemyBox/Prefabs/Type2/type_2_2");
+        LandAll(Balls());
+        Engine.Tap("stopBtn");
+        Engine.Wait(1);
+        Engine.Tap("StopLayer(Clone)/restartBtn");
+        Engine.Wait(2);
+        Engine.Tap("YuLan(Clone)/startBtn");
+        Engine.Wait(2);
+        Assert.Same(v, Engine.Find("EnemyBox/Prefabs/Type2/type_2_2"));
+        Fire();
+        Engine.Contact("ball_1", "EnemyBox/Prefabs/Type2/type_2_2");
+        LandAll(Balls());
+        Assert.Same(PoolPlayer.Instance.transform, v.transform.parent);
     }
 }
