@@ -24,8 +24,8 @@ public class GameData
 	private static List<string> _answerList;//当前关卡答案
 	private static int _selectIndex;
 	/// <summary>
-	/// Written by the index getter on every read. It only mirrors storage, and the selectIndex
-	/// setter compares against its last value.
+	/// Written by the index getter on every read. It only mirrors storage; the selectIndex setter
+	/// reads index afresh.
 	/// </summary>
 	private static int _index;
 	private static WordInfoModel _wordInfo;
@@ -170,7 +170,7 @@ public class GameData
         {
 			_selectIndex = value;
 			//当我们选择的大于最大可玩的，就直接将最大可玩的赋值为当前选取的关卡。
-			if (_selectIndex > _index)
+			if (_selectIndex > index)
 			{
 				index = value;
 			}

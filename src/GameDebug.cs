@@ -126,8 +126,8 @@ public class GameDebug : gdk_base_panel
     /// </summary>
     public void sygfunc()
     {
-        // Decrements only while the index is positive, so the index can reach 0.
-        if (GameData.index > 0)
+        // Decrements only above level 1, the first level.
+        if (GameData.index > 1)
         {
             GameData.index--;
 

@@ -34,8 +34,6 @@ public class GameEndPanel : gdk_base_panel
         gdk_game_manager.PlaySound(AudioID.click);
         
         string type = GameManager.getAdType();         
-        // Only the first callback restarts via the preview panel; the second one returns to the
-        // lobby instead.
         ModuleManger.Module<AdvansBoxMoudle>().PlayAD(Advans.XPSBREPLAY,type, ()=> {
             ModuleManger.Module<LevelInfoBoxModule>().sendCustomEvent();
             gdk_game_manager.DispachEvent(EventID.HIDE_PLAY_DANGER);
@@ -43,8 +41,9 @@ public class GameEndPanel : gdk_base_panel
             close();
 
         },()=> {
-            ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-            gdk_game_manager.blackScene();
+            ModuleManger.Module<LevelInfoBoxModule>().sendCustomEvent();
+            gdk_game_manager.DispachEvent(EventID.HIDE_PLAY_DANGER);
+            gdk_game_manager.showPanel(PanelID.YULAN);
             close();
         });
     }

@@ -153,8 +153,9 @@ public class GamePassPanel : gdk_base_panel
             close();
 
         },()=> {
-            ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-            gdk_game_manager.blackScene();
+            ModuleManger.Module<LevelInfoBoxModule>().sendFailCustomEvent();
+            gdk_game_manager.DispachEvent(EventID.HIDE_PLAY_DANGER);
+            gdk_game_manager.showPanel(PanelID.YULAN);
             close();
         });
     }

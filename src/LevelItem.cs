@@ -62,9 +62,8 @@ public class LevelItem : gdk_base_layer
                 }
                 else {
                     stars[i].sprite = starssp[0];
-                    // Color takes values from 0 to 1, so these values give full white and full
-                    // alpha.
-                    stars[i].color = new Color(255f,255f,255f,50f);
+                    // Color takes values from 0 to 1: white at alpha 50/255 dims the empty star.
+                    stars[i].color = new Color(1f,1f,1f,50f/255f);
                 }
 
             }

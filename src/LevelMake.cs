@@ -198,6 +198,7 @@ public class LevelMake : MonoBehaviour
 				return;
 			}
 			string json = str.ReadToEnd ();
+			str.Close ();
 			if (json.Length > 0) {
 				LevelData GOs = JsonUtility.FromJson<LevelData> (json);
 				loadLevelData = GOs;
@@ -208,7 +209,6 @@ public class LevelMake : MonoBehaviour
 				this.intputFieldStar3.text = GOs.Star [2].ToString ();
 	
 			}
-			str.Close ();
 		} else {
 
 		}

@@ -19,9 +19,7 @@ public class QuickPanel : gdk_base_panel
             return 1;
         }, (x) => {
             // The tween counts from 1 up to 99, and visibility flips at 30, 60 and 90.
-            if(x%30==0){
-                bShow =!bShow;
-            }
+            bShow = x / 30 % 2 == 1;
             rower.SetActive(bShow);
         }, 99, 2.0f).OnComplete(() => {
             rower.SetActive(false);

@@ -37,7 +37,7 @@ public class ShopLimitPackage : gdk_base_layer {
       txt.text = "+" + (addScale * 100).ToString() + "%";
     }
 
-    // Repeated OnData calls stack listeners and fire the callback once per call.
+    btn.GetComponent<Button>().onClick.RemoveAllListeners();
     btn.GetComponent<Button>().onClick.AddListener(() => {
       gdk_game_manager.PlaySound(AudioID.click);
       callback();

@@ -309,6 +309,7 @@ public class ShopPanel : gdk_base_panel
                 if (_shopID == 950)
                 {
                   GameData.closeAD = true;
+                  noAdItem.OnUIUpdate();
                 }
 
                 setText();

@@ -127,9 +127,10 @@ public class chooseitem : MonoBehaviour
 
     public void OnChange()
     {
-        if(intputField.text != string.Empty)
+        int num;
+        if(int.TryParse(intputField.text, out num))
         {
-            item.num = int.Parse(intputField.text);
+            item.num = num;
         }
     }
 

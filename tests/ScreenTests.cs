@@ -42,6 +42,15 @@ public class ScreenTests
 
         Tap("DaysBtn");
         Assert.False(Btn("DailyLayer(Clone)/signButton").interactable);
+
+        // Signed yesterday: today signs day 2, not day 1 again.
+        Game.Lobby();
+        GameData.dailyRecod = "[" + (DateTime.Today.DayOfYear - 1) + "]";
+        coins = GameData.coin;
+        Tap("DaysBtn");
+        Tap("DailyLayer(Clone)/signButton");
+        Assert.Equal(coins, GameData.coin);
+        Assert.Equal(2, GameManager.GetSignDays().Count);
     }
 
     [Fact]
@@ -59,6 +68,11 @@ public class ScreenTests
         Engine.Wait(1);
         Assert.Equal(coins + 100, GameData.coin);
         Assert.Equal((coins + 100).ToString(), Engine.Find("StoreLayer(Clone)/coinText").GetComponent<Text>().text);
+
+        Tap("content/ShopPanelItem(Clone)/btn#4");   // 3000 coins and no ads: the no-ad row shows it bought
+        Engine.Wait(1);
+        Assert.Equal("Purchased", Engine.Find("noAdItem/MoneyText").GetComponent<Text>().text);
+        Assert.False(Btn("noAdItem/btn").interactable);
     }
 
     [Fact]
@@ -148,6 +162,40 @@ public class ScreenTests
         Tap("stopBtn");
         Tap("StopLayer(Clone)/lobbyBtn");
         Game.StepUntil(() => Game.Scene() == SceneID.START);
+    }
+
+    [Theory]
+    [InlineData("GamePass", "300023")]       // Advans.XPGGREPLAY
+    [InlineData("GameEndLayer", "300024")]   // Advans.XPSBREPLAY
+    public void PassAndEndPanelsRestartTheLevelAlsoWhenTheirAdvertFails(string panel, string placement)
+    {
+        Game.Lobby("{\"videoSwitch\":\"1\",\"AdSwitch\":\"1,9999,1\",\"checkHandle\":"
+            + "\"{\\\"AdStart\\\":\\\"1\\\",\\\"jg1\\\":\\\"1\\\",\\\"timejg\\\":\\\"0\\\",\\\"Adgl\\\":\\\"[100,0,0]\\\"}\"}");
+        Tap("StartBtn");
+        Game.StepUntil(() => Game.Scene() == SceneID.PLAY);
+        gdk_game_manager.showPanel("Prefabs/Panels/" + panel);
+        Engine.Step();
+        Tap(panel + "(Clone)/restartBtn");   // the advert is created; the platform answers that it failed
+        string data = "{\"ret\":6,\"placementId\":\"" + placement + "\"}";
+        GameObject.Find("GameSDK").SendMessage("OnCallBack", LitJson.JsonMapper.ToJson(new Dictionary<string, object> { { "methodName", "action" },
+            { "callbackId", 0 }, { "errorCode", ((int)SDK.Scripts.Plat.platActionID.event_ShowAdvert).ToString() }, { "data", data } }));
+        Engine.Step();
+        Assert.True(Open("YuLan(Clone)"));
+        Assert.Equal(SceneID.PLAY, Game.Scene());
+    }
+
+    [Fact]
+    public void TheQuickMarkerBlinksWhileTheBallsHurryBack()
+    {
+        Play();
+        gdk_game_manager.DispachEvent(EventID.GAME_QUICKBG, 1);
+        GameObject rower = Engine.Find("QuickBox").GetComponent<QuickPanel>().rower;
+        Engine.Wait(0.75f);   // the tween's 1..99 over 2 s: off below 30, on from 30, off from 60, on from 90
+        Assert.True(rower.activeSelf);
+        Engine.Wait(0.5f);
+        Assert.False(rower.activeSelf);
+        Engine.Wait(0.6f);
+        Assert.True(rower.activeSelf);
     }
 
     [Fact]
