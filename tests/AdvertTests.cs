@@ -12,7 +12,7 @@ using Xunit;
 public class AdvertTests : IDisposable
 {
     // an interstitial is due on every level from level 1 on, with odds 1 and no time gap
-    const string AdDue = "{\"videoSwitch\":\"1\",\"AdSwitch\":\"1,9999,1\",\"checkHandle\":"
+    public const string AdDue = "{\"videoSwitch\":\"1\",\"AdSwitch\":\"1,9999,1\",\"checkHandle\":"
         + "\"{\\\"AdStart\\\":\\\"1\\\",\\\"jg1\\\":\\\"1\\\",\\\"timejg\\\":\\\"0\\\",\\\"Adgl\\\":\\\"[100,0,0]\\\"}\"}";
     const string AdOff = "{\"videoSwitch\":\"0\",\"AdSwitch\":\"1,9999,1\",\"checkHandle\":"
         + "\"{\\\"AdStart\\\":\\\"1\\\",\\\"jg1\\\":\\\"1\\\",\\\"timejg\\\":\\\"0\\\"}\"}";
@@ -71,8 +71,7 @@ public class AdvertTests : IDisposable
         var got = new List<string>();
         adverts.CreateAdvert("300010", (ret, id, type, extra, o) => got.Add(ret + " " + id + " " + (extra ?? "none")), "1");
         string data = "{\"ret\":1,\"placementId\":\"300010\",\"adId\":\"300010\",\"adType\":\"1\",\"companyId\":\"0\",\"rawData\":\"\"}";
-        GameObject.Find("GameSDK").SendMessage("OnCallBack", LitJson.JsonMapper.ToJson(new Dictionary<string, object> { { "methodName", "action" },
-            { "callbackId", 0 }, { "errorCode", ((int)platActionID.event_CreateAdvert).ToString() }, { "data", data } }));
+        Game.PlatformAnswers((int)platActionID.event_CreateAdvert, data);
         Assert.Equal(new[] { "True 300010 none" }, got);
         Assert.False(adverts._adVertList.ContainsKey("300010"));
     }

@@ -1,6 +1,7 @@
 // Boots the game as the host does: the switch server stand-in on loopback, a save file, build index 0
 // (LogoScene: configs, guest login, switches) on to the lobby.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using UnityEngine;
@@ -29,6 +30,13 @@ public static class Game
         Engine.Boot();
         StepUntil(() => Scene() == SceneID.START);
         Engine.Step();
+    }
+
+    /// <summary>The platform's answer to an action (an advert event), sent as the Java side sends it.</summary>
+    public static void PlatformAnswers(int code, string data)
+    {
+        GameObject.Find("GameSDK").SendMessage("OnCallBack", LitJson.JsonMapper.ToJson(new Dictionary<string, object> { { "methodName", "action" },
+            { "callbackId", 0 }, { "errorCode", code.ToString() }, { "data", data } }));
     }
 
     public static string Scene()

@@ -169,16 +169,14 @@ public class ScreenTests
     [InlineData("GameEndLayer", "300024")]   // Advans.XPSBREPLAY
     public void PassAndEndPanelsRestartTheLevelAlsoWhenTheirAdvertFails(string panel, string placement)
     {
-        Game.Lobby("{\"videoSwitch\":\"1\",\"AdSwitch\":\"1,9999,1\",\"checkHandle\":"
-            + "\"{\\\"AdStart\\\":\\\"1\\\",\\\"jg1\\\":\\\"1\\\",\\\"timejg\\\":\\\"0\\\",\\\"Adgl\\\":\\\"[100,0,0]\\\"}\"}");
+        Game.Lobby(AdvertTests.AdDue);
         Tap("StartBtn");
         Game.StepUntil(() => Game.Scene() == SceneID.PLAY);
         gdk_game_manager.showPanel("Prefabs/Panels/" + panel);
         Engine.Step();
         Tap(panel + "(Clone)/restartBtn");   // the advert is created; the platform answers that it failed
         string data = "{\"ret\":6,\"placementId\":\"" + placement + "\"}";
-        GameObject.Find("GameSDK").SendMessage("OnCallBack", LitJson.JsonMapper.ToJson(new Dictionary<string, object> { { "methodName", "action" },
-            { "callbackId", 0 }, { "errorCode", ((int)SDK.Scripts.Plat.platActionID.event_ShowAdvert).ToString() }, { "data", data } }));
+        Game.PlatformAnswers((int)SDK.Scripts.Plat.platActionID.event_ShowAdvert, data);
         Engine.Step();
         Assert.True(Open("YuLan(Clone)"));
         Assert.Equal(SceneID.PLAY, Game.Scene());
