@@ -131,15 +131,9 @@ namespace SDK.Scripts.Network
                 }
                 _socket.BeginConnect(endPoint, _connectCallback, state);
             }
-            catch (SocketException se)
+            catch (Exception se) when (se is SocketException || se is FormatException)
             {
                 Debuger.LogError("connet error : " + se.Message);
-                OnConnectError();
-                return false;
-            }
-            catch (FormatException fe)
-            {
-                Debuger.LogError("connet error : " + fe.Message);
                 OnConnectError();
                 return false;
             }
