@@ -26,13 +26,13 @@ namespace Assets.Scripts.GDK
 
         public override void show(GameObject item)
         {
-            gdk_dotween gtk = item.GetComponent<gdk_dotween>();
-            if (gtk)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // Scale is zeroed after showing so the item grows from nothing to full size.
                 item.transform.localScale = Vector3.zero;
-                item.transform.DOScale(1f, 0.2f).SetEase(gtk.getShowEase()).OnComplete(delegate
+                item.transform.DOScale(1f, 0.2f).SetEase(gdk_dotween.getShowEase()).OnComplete(delegate
                 {
 
                 });
@@ -45,10 +45,10 @@ namespace Assets.Scripts.GDK
 
         public override void hide(GameObject item)
         {
-            gdk_dotween gtk = item.GetComponent<gdk_dotween>();
-            if (gtk)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
-                item.transform.DOScale(0f, 0.2f).SetEase(gtk.getHideEase()).OnComplete(delegate
+                item.transform.DOScale(0f, 0.2f).SetEase(gdk_dotween.getHideEase()).OnComplete(delegate
                 {
                     // Hiding waits for the 0.2-second shrink to finish, so the item stays visible
                     // while it scales down.

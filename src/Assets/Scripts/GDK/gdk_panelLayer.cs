@@ -36,8 +36,8 @@ namespace Assets.Scripts.GDK
         {
             // Items without gdk_dotween skip the scale tween and use the base show and hide
             // directly.
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // Scale is set to zero after base.show, so the item grows from 0 to 1 over 0.2
@@ -48,7 +48,7 @@ namespace Assets.Scripts.GDK
 
                 };
                 item.transform.DOScale(1, 0.2f)
-                .SetEase(e.getShowEase())
+                .SetEase(gdk_dotween.getShowEase())
                 .OnComplete(callback);
             }
             else
@@ -63,8 +63,8 @@ namespace Assets.Scripts.GDK
         /// <param name="item"></param>
         public override void hide(GameObject item)
         {
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 // base.hide waits for the shrink to finish, so the item remains until its scale
                 // reaches 0.
@@ -73,7 +73,7 @@ namespace Assets.Scripts.GDK
                     hide_base(item);
                 };
                 item.transform.DOScale(0, 0.2f)
-                .SetEase(e.getHideEase())
+                .SetEase(gdk_dotween.getHideEase())
                 .OnComplete(callback);
             }
             else

@@ -33,8 +33,8 @@ namespace Assets.Scripts.GDK
         {
             // The scale animation applies only when the item carries gdk_dotween. Otherwise it is
             // shown as is.
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // Zeroed after base.show so the tween below grows the item to full size in 0.2
@@ -45,7 +45,7 @@ namespace Assets.Scripts.GDK
 
                 };
                 item.transform.DOScale(1, 0.2f)
-                .SetEase(e.getShowEase())
+                .SetEase(gdk_dotween.getShowEase())
                 .OnComplete(callback);
             }
             else
@@ -60,8 +60,8 @@ namespace Assets.Scripts.GDK
         /// <param name="item"></param>
         public override void hide(GameObject item)
         {
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 // Removal is deferred to the tween's completion, 0.2 seconds after hide is called.
                 TweenCallback callback = () =>
@@ -69,7 +69,7 @@ namespace Assets.Scripts.GDK
                     hide_base(item);
                 };
                 item.transform.DOScale(0, 0.2f)
-                .SetEase(e.getHideEase())
+                .SetEase(gdk_dotween.getHideEase())
                 .OnComplete(callback);
             }
             else

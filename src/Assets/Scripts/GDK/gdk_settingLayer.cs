@@ -35,8 +35,8 @@ namespace Assets.Scripts.GDK
         public override void show(GameObject item)
         {
             // Without gdk_dotween the item is shown or hidden immediately, with no tween.
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // After base.show the scale is reset to zero and tweened back to 1 over 0.2
@@ -47,7 +47,7 @@ namespace Assets.Scripts.GDK
 
                 };
                 item.transform.DOScale(1, 0.2f)
-                .SetEase(e.getShowEase())
+                .SetEase(gdk_dotween.getShowEase())
                 .OnComplete(callback);
             }
             else
@@ -62,8 +62,8 @@ namespace Assets.Scripts.GDK
         /// <param name="item"></param>
         public override void hide(GameObject item)
         {
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 // base.hide is called from the tween's completion, so the item lingers while it
                 // shrinks.
@@ -72,7 +72,7 @@ namespace Assets.Scripts.GDK
                     hide_base(item);
                 };
                 item.transform.DOScale(0, 0.2f)
-                .SetEase(e.getHideEase())
+                .SetEase(gdk_dotween.getHideEase())
                 .OnComplete(callback);
             }
             else

@@ -32,8 +32,8 @@ namespace Assets.Scripts.GDK
         public override void show(GameObject item)
         {
             // gdk_dotween supplies the show and hide eases. Items lacking it get no animation.
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // base.show comes first, then the scale is zeroed, and the item grows to 1 over
@@ -44,7 +44,7 @@ namespace Assets.Scripts.GDK
 
                 };
                 item.transform.DOScale(1, 0.2f)
-                .SetEase(e.getShowEase())
+                .SetEase(gdk_dotween.getShowEase())
                 .OnComplete(callback);
             }
             else
@@ -59,8 +59,8 @@ namespace Assets.Scripts.GDK
         /// <param name="item"></param>
         public override void hide(GameObject item)
         {
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 // The item is handed to base.hide only after the 0.2-second shrink to scale 0
                 // completes.
@@ -69,7 +69,7 @@ namespace Assets.Scripts.GDK
                     hide_base(item);
                 };
                 item.transform.DOScale(0, 0.2f)
-                .SetEase(e.getHideEase())
+                .SetEase(gdk_dotween.getHideEase())
                 .OnComplete(callback);
             }
             else

@@ -33,8 +33,8 @@ namespace Assets.Scripts.GDK
         {
             // Animation is used only for items carrying gdk_dotween. Other items go straight to
             // the base layer.
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 base.show(item);
                 // Starts from scale 0 after base.show and grows to 1 over 0.2 seconds.
@@ -44,7 +44,7 @@ namespace Assets.Scripts.GDK
 
                 };
                 item.transform.DOScale(1, 0.2f)
-                .SetEase(e.getShowEase())
+                .SetEase(gdk_dotween.getShowEase())
                 .OnComplete(callback);
             }
             else
@@ -59,8 +59,8 @@ namespace Assets.Scripts.GDK
         /// <param name="item"></param>
         public override void hide(GameObject item)
         {
-            gdk_dotween e = item.GetComponent<gdk_dotween>();
-            if (e)
+            gdk_dotween gdk_dotween = item.GetComponent<gdk_dotween>();
+            if (gdk_dotween)
             {
                 // base.hide is delayed until the shrink tween finishes, so the tip stays on screen
                 // meanwhile.
@@ -69,7 +69,7 @@ namespace Assets.Scripts.GDK
                     hide_base(item);
                 };
                 item.transform.DOScale(0, 0.2f)
-                .SetEase(e.getHideEase())
+                .SetEase(gdk_dotween.getHideEase())
                 .OnComplete(callback);
             }
             else
