@@ -258,8 +258,7 @@ namespace Assets.Scripts.GDK
         {
             // key is a regular expression, so characters like '.', '|' or '(' act as pattern
             // syntax. Matching ignores case.
-            string[] messages = Regex.Split(cell, key, RegexOptions.IgnoreCase);
-            return messages;
+            return Regex.Split(cell, key, RegexOptions.IgnoreCase);
         }
 
         public static void ForeachDictionary<T>(Dictionary<string, T> dictionary, Action action)
@@ -335,8 +334,7 @@ namespace Assets.Scripts.GDK
         {
             // The upper bound is exclusive, so Random(-3, 3) returns -3 to 2. Next throws if
             // minNum exceeds maxNum.
-            int RandKey = ran.Next(minNum, maxNum);
-            return RandKey;
+            return ran.Next(minNum, maxNum);
         }
         public static TimeModel getTimeModel()
         {
@@ -371,8 +369,7 @@ namespace Assets.Scripts.GDK
             // Giving pos2 the z of pos1 removes the depth difference. (0,0,5) and (3,4,-2) are 5
             // apart.
             Vector3 startPos = new Vector3(pos2.x, pos2.y, pos1.z);
-            float magnitude = (pos1 - startPos).magnitude;
-            return magnitude;
+            return (pos1 - startPos).magnitude;
         }
         public static List<Vector3> getMovePath(Vector3 startPos, Vector3 endPos)
         {
@@ -386,18 +383,16 @@ namespace Assets.Scripts.GDK
             Vector3 pos2 = new Vector3(pos1.x + offsetPos.x, startPos.y, startPos.z);
             Vector3 pos3 = new Vector3(pos2.x + offsetPos.x * 1.5f, pos2.y - (magnitude / 1.5f), startPos.z);
             Vector3 pos4 = endPos;
-            List<Vector3> path = BesselPath(pos1, pos2, pos3, pos4);
-            return path;
+            return BesselPath(pos1, pos2, pos3, pos4);
         }
         public static Vector3 getRandomPos2D(Vector3 pos, int offset)
         {
             // Abs keeps minNum no greater than maxNum. Offset 5 yields shifts from -5 to 4 on x
             // and y; offset 0 always returns pos.
             offset = Math.Abs(offset);
-            int num1 = Random(-offset, offset);
-            int num2 = Random(-offset, offset);
-            Vector3 targetPos = new Vector3(pos.x + num1, pos.y + num2, pos.z);
-            return targetPos;
+            int offsetX = Random(-offset, offset);
+            int offsetY = Random(-offset, offset);
+            return new Vector3(pos.x + offsetX, pos.y + offsetY, pos.z);
         }
         /*************方法对象 结束**************/
     }

@@ -55,11 +55,9 @@ namespace Assets.Scripts.GDK
 			filename = path;
 		}
 
-		string filepath = filename;
-
 		// Resources.Load gives null when no asset matches, and that null is returned to the
 		// caller.
-		TextAsset textAsset = Resources.Load (filepath) as TextAsset;
+		TextAsset textAsset = Resources.Load (filename) as TextAsset;
 		if (textAsset) {
 			return textAsset.text;
 		}
@@ -91,8 +89,7 @@ namespace Assets.Scripts.GDK
         private string toPath(string path)
         {
 
-            string filePath = Path.Combine(filepath, path); //根据工程目录，转换路径地址（自动匹配文件夹/）
-            return filePath;
+            return Path.Combine(filepath, path); //根据工程目录，转换路径地址（自动匹配文件夹/）
         }
 
     }

@@ -56,8 +56,6 @@ using UnityEngine;
         // Yielding the WWW suspends this coroutine until the download has finished.
         yield return www;
         Debug.Log("Android StreamAssets:" +  www.text);
-        // 得到字符串
-        string result = www.text;
     }
 }
 }

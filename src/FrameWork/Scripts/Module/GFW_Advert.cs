@@ -216,8 +216,7 @@ namespace FrameWork.Scripts.Module
         public JsonObject CacheAdvert {
             get {
                 string jsonStr = GameSDK.GamePlat.DoAction(SDK.Scripts.Plat.platActionID.action_GetAdvertType, string.Empty);
-                JsonObject ret = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(jsonStr);
-                return ret;
+                return (JsonObject)SimpleJson.SimpleJson.DeserializeObject(jsonStr);
             }
         }
     }
