@@ -67,14 +67,14 @@ namespace FrameWork.Scripts.Module
             {
                 // This parse runs before the switch, so data is parsed for every "action" code,
                 // even codes no case handles.
-                JsonObject temp = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(data);
+                JsonObject advertJson = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(data);
                 switch ((platActionID)code)
                 {
                     case platActionID.event_CreateAdvert:
                         Assets.Scripts.GDK.gdk_game_manager.log("回调+：event_CreateAdvert", 2);
-                        if (temp != null && temp.ContainsKey("placementId"))
+                        if (advertJson != null && advertJson.ContainsKey("placementId"))
                         {
-                            string adId = temp["placementId"].ToString();
+                            string adId = advertJson["placementId"].ToString();
                             CreateAdvertFunc fun;
                             // If no entry exists, fun stays null and the warning below is logged
                             // instead.
@@ -84,7 +84,7 @@ namespace FrameWork.Scripts.Module
                                 // A "ret" of 1 means the advert was created; any other number is
                                 // reported as false.
                                 // callbackExtra is optional: a platform may leave it out.
-                                fun(int.Parse(temp["ret"].ToString()) == 1, adId, temp["adType"].ToString(), temp.ContainsKey("callbackExtra") ? temp["callbackExtra"].ToString() : null, temp);
+                                fun(int.Parse(advertJson["ret"].ToString()) == 1, adId, advertJson["adType"].ToString(), advertJson.ContainsKey("callbackExtra") ? advertJson["callbackExtra"].ToString() : null, advertJson);
                             }
                             else
                             {
@@ -104,14 +104,14 @@ namespace FrameWork.Scripts.Module
                         break;
                     case platActionID.event_ShowAdvert:
                         Assets.Scripts.GDK.gdk_game_manager.log("回调+event_ShowAdvert", 2);
-                        if (temp != null && temp.ContainsKey("placementId"))
+                        if (advertJson != null && advertJson.ContainsKey("placementId"))
                         {
-                            string adId = temp["placementId"].ToString();
+                            string adId = advertJson["placementId"].ToString();
                             ShowAdvertFunc fun;
                             _adVertResultList.TryGetValue(adId, out fun);
                             if (fun != null)
                             {
-                                fun(int.Parse(temp["ret"].ToString()), adId, temp);
+                                fun(int.Parse(advertJson["ret"].ToString()), adId, advertJson);
                             }
                             else
                             {
