@@ -33,19 +33,19 @@ public class gdk_canvas : gdk_v_component
         {
             scale_adalte = 0;
         }
-        UnityEngine.UI.CanvasScaler canvas = transform.GetComponent<UnityEngine.UI.CanvasScaler>();
+        UnityEngine.UI.CanvasScaler canvasScaler = transform.GetComponent<UnityEngine.UI.CanvasScaler>();
         if (scale_adalte == 0)
         {
-            canvas.matchWidthOrHeight = 1;
+            canvasScaler.matchWidthOrHeight = 1;
         }
         else
         {
-            canvas.matchWidthOrHeight = 0;
+            canvasScaler.matchWidthOrHeight = 0;
         }
-        Resolution[] _Resolution = Screen.resolutions;
-        if(_Resolution.Length > 0) {
+        Resolution[] resolutions = Screen.resolutions;
+        if(resolutions.Length > 0) {
             // Takes the last listed resolution, then forces full screen.
-            Resolution defaultResolution = _Resolution[_Resolution.Length - 1];
+            Resolution defaultResolution = resolutions[resolutions.Length - 1];
             int width = defaultResolution.width;
             int height = defaultResolution.height;
             Screen.SetResolution(width, height, true);
