@@ -115,14 +115,14 @@ namespace Assets.Scripts.GDK
             // then each child's subtree in sibling order. Returns null when nothing matches.
             Transform child = trans.Find(goName);
             if (child != null) return child;
-            Transform go = null;
+            Transform found = null;
             for (int i = 0; i < trans.childCount; i++)
             {
                 child = trans.GetChild(i);
-                go = FindChild(child, goName);
-                if (go != null)
+                found = FindChild(child, goName);
+                if (found != null)
                 {
-                    return go;
+                    return found;
                 }
             }
             return null;
