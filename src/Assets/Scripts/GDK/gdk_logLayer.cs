@@ -26,7 +26,7 @@ namespace Assets.Scripts.GDK
         public override void setNode(GameObject _node)
         {
             base.setNode(_node);
-            VerticalLayoutGroup vl = _node.AddComponent<VerticalLayoutGroup>();
+            _node.AddComponent<VerticalLayoutGroup>();
             ContentSizeFitter cf = _node.AddComponent<ContentSizeFitter>();
             cf.horizontalFit = ContentSizeFitter.FitMode.PreferredSize;
             cf.verticalFit = ContentSizeFitter.FitMode.PreferredSize;
