@@ -10,12 +10,12 @@ namespace SDK.Scripts.Network
         /// <summary>
         /// 接收缓存
         /// </summary>
-        private byte[] _bufferRecv = new byte[69852];
+        private byte[] _bufferRecv = new byte[MSGSIZE.MAX_RECV_BUF_SIZE];
 
         /// <summary>
         /// 发送缓存
         /// </summary>
-        private byte[] _bufferSend = new byte[69852];
+        private byte[] _bufferSend = new byte[MSGSIZE.MAX_SEND_BUF_SIZE];
 
         private int _bufRecv_len = 0;
 
@@ -87,8 +87,8 @@ namespace SDK.Scripts.Network
         {
             lock (_locker)
             {
-                _bufferRecv = new byte[69852];
-                _bufferSend = new byte[69852];
+                _bufferRecv = new byte[MSGSIZE.MAX_RECV_BUF_SIZE];
+                _bufferSend = new byte[MSGSIZE.MAX_SEND_BUF_SIZE];
                 _bufRecv_len = 0;
                 _bufSend_len = 0;
             }
@@ -255,7 +255,7 @@ namespace SDK.Scripts.Network
         {
             lock(_locker)
             {
-                if (_bufRecv_len + len > 69852)
+                if (_bufRecv_len + len > MSGSIZE.MAX_RECV_BUF_SIZE)
                 {
                     //缓存数据包已足够大，解析现有数据包
                     ParseMessage();
@@ -384,7 +384,7 @@ namespace SDK.Scripts.Network
             {
                 if (_udsocket != null)
                 {
-                    if (_bufSend_len + len > 69852)
+                    if (_bufSend_len + len > MSGSIZE.MAX_SEND_BUF_SIZE)
                     {
                         //发送缓存已满，直接拒绝此次发送
                         return -1;
