@@ -364,11 +364,11 @@ namespace SDK.Scripts.Network
             if (msgProxy != null)
             {
                 bytes = new byte[msgProxy.mLen];
-                byte[] proxyBytes = new byte[16];
+                byte[] proxyBytes = new byte[PROXYMSG_HEAD_LEN];
                 if (msgProxy.encodeHead(ref proxyBytes))
                 {
-                    System.Array.Copy(proxyBytes, 0, bytes, nPos, 16);
-                    nPos += 16;
+                    System.Array.Copy(proxyBytes, 0, bytes, nPos, PROXYMSG_HEAD_LEN);
+                    nPos += PROXYMSG_HEAD_LEN;
                 }
                 else
                 {
@@ -382,11 +382,11 @@ namespace SDK.Scripts.Network
             }
 
 
-            byte[] headBytes = new byte[16];
+            byte[] headBytes = new byte[MSG_HEADER_LEN];
             if (msgHead.encodeHead(ref headBytes))
             {
-                System.Array.Copy(headBytes, 0, bytes, nPos, 16);
-                nPos += 16;
+                System.Array.Copy(headBytes, 0, bytes, nPos, MSG_HEADER_LEN);
+                nPos += MSG_HEADER_LEN;
                 System.Array.Copy(msgBody, 0, bytes, nPos, msgBody.Length);
                 return true;
             }
@@ -415,9 +415,9 @@ namespace SDK.Scripts.Network
                 {
                     return false;
                 }
-                byte[] proxyBytes = new byte[16];
-                Array.Copy(bytes, offset, proxyBytes, 0, 16);
-                offset += 16;
+                byte[] proxyBytes = new byte[PROXYMSG_HEAD_LEN];
+                Array.Copy(bytes, offset, proxyBytes, 0, PROXYMSG_HEAD_LEN);
+                offset += PROXYMSG_HEAD_LEN;
                 if (tmpMsgProxy.decodeHead(ref proxyBytes))
                 {
                     if (tmpMsgProxy.mLen > len)
@@ -435,7 +435,7 @@ namespace SDK.Scripts.Network
             {
                 tmpMsgProxy.mCmd = 0;
                 tmpMsgProxy.type = 0;
-                if (16 > len)
+                if (MSG_HEADER_LEN > len)
                 {
                     return false;
                 }
@@ -445,9 +445,9 @@ namespace SDK.Scripts.Network
             // msgProxy is replaced here, before the message header is checked, so it changes even
             // when a later step returns false. Without a proxy header it holds a zeroed ProxyMsg.
             msgProxy = tmpMsgProxy;
-            byte[] bytesMsgHead = new byte[16];
-            Array.Copy(bytes, offset, bytesMsgHead, 0, 16);
-            offset += 16;
+            byte[] bytesMsgHead = new byte[MSG_HEADER_LEN];
+            Array.Copy(bytes, offset, bytesMsgHead, 0, MSG_HEADER_LEN);
+            offset += MSG_HEADER_LEN;
             MsgHead tmpMsgHead = new MsgHead();
             if (tmpMsgHead.decodeHead(ref bytesMsgHead))
             {

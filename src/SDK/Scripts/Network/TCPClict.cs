@@ -208,7 +208,7 @@ namespace SDK.Scripts.Network
             if (svrType != -1)
             {
                 msgProxy = new ProxyMsg();
-                msgProxy.mLen = (int)(msg.Length + 16 + 16);
+                msgProxy.mLen = msg.Length + NetMsg.PROXYMSG_HEAD_LEN + NetMsg.MSG_HEADER_LEN;
                 msgProxy.mType = 1;
                 msgProxy.mOption = (Byte)option;
                 msgProxy.type = (Byte)svrType;
@@ -218,7 +218,7 @@ namespace SDK.Scripts.Network
             }
 
             MsgHead msgHead = new MsgHead();
-            msgHead.mLen = (int)(msg.Length + 16);
+            msgHead.mLen = msg.Length + NetMsg.MSG_HEADER_LEN;
             msgHead.mType = 1;
             msgHead.mOption = (Byte)option;
             msgHead.mReserve = 0;
