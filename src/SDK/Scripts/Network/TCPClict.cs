@@ -214,7 +214,7 @@ namespace SDK.Scripts.Network
                 msgProxy.type = (Byte)svrType;
                 msgProxy.serverid = serverId;
                 msgProxy.mCmd = (Byte)connCmdID;
-                msgProxy.mSeq = (int)reqID;
+                msgProxy.mSeq = reqID;
             }
 
             MsgHead msgHead = new MsgHead();
@@ -222,8 +222,8 @@ namespace SDK.Scripts.Network
             msgHead.mType = 1;
             msgHead.mOption = (Byte)option;
             msgHead.mReserve = 0;
-            msgHead.mCmd = (int)cmdID;
-            msgHead.mSeq = (int)reqID;
+            msgHead.mCmd = cmdID;
+            msgHead.mSeq = reqID;
 
             NetMsg nm = new NetMsg();
             nm.msgProxy = msgProxy;
