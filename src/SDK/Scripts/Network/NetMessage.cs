@@ -19,27 +19,27 @@ namespace SDK.Scripts.Network
         protected void ConvertByte<T>(T con, byte[] bytes, int startIndex)
         {
             int length = Marshal.SizeOf(con.GetType());
-            byte[] temp = new byte[length];
+            byte[] valueBytes = new byte[length];
 
             if (typeof(T) == typeof(short) || typeof(T) == typeof(int))
             {
-                int tmp = 0;
+                int value = 0;
                 if (typeof(T) == typeof(short))
                 {
-                    tmp = Convert.ToInt16(con);
+                    value = Convert.ToInt16(con);
                 }
                 else
                 {
-                    tmp = Convert.ToInt32(con);
+                    value = Convert.ToInt32(con);
                 }
-                tmp = (int)IPAddress.HostToNetworkOrder(tmp);
-                temp = BitConverter.GetBytes((int)tmp);
+                value = IPAddress.HostToNetworkOrder(value);
+                valueBytes = BitConverter.GetBytes(value);
             }
             else if (typeof(T) == typeof(byte))
             {
-                temp[0] = Convert.ToByte(con);
+                valueBytes[0] = Convert.ToByte(con);
             }
-            Array.Copy(temp, temp.Length - length, bytes, startIndex, length);
+            Array.Copy(valueBytes, valueBytes.Length - length, bytes, startIndex, length);
         }
 
         /// <summary>
