@@ -33,13 +33,13 @@ namespace SDK.Scripts.Network
         public class StateObject
         {
             public byte[] buffer;
-            public int recvBuffer;
+            public int recvBufferSize;
             public StateObject(Socket socket, SvrAddr addr, int bufferSize)
             {
                 this.socket = socket;
                 this.addr = addr;
-                this.recvBuffer = bufferSize;
-                this.buffer = new byte[recvBuffer];
+                this.recvBufferSize = bufferSize;
+                this.buffer = new byte[recvBufferSize];
                 recvSize = 0;
             }
 
@@ -289,7 +289,7 @@ namespace SDK.Scripts.Network
             {
                 _receiveCallback = new AsyncCallback(ReceiveCallback);
             }
-            _socket.BeginReceive(state.buffer, state.recvSize, state.recvBuffer-state.recvSize, SocketFlags.None, _receiveCallback, state);
+            _socket.BeginReceive(state.buffer, state.recvSize, state.recvBufferSize-state.recvSize, SocketFlags.None, _receiveCallback, state);
         }
 
         #region  ----------------- gettter and setter ----------------- 
