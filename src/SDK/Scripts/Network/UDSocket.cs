@@ -421,9 +421,9 @@ namespace SDK.Scripts.Network
         {
             try
             {
-                Socket state = (Socket)ar.AsyncState;
+                Socket socket = (Socket)ar.AsyncState;
 
-                int byteSend = state.EndSend(ar);
+                int byteSend = socket.EndSend(ar);
                 if (byteSend <= 0)
                 {
                     Debuger.LogError("Error ：send data <= zero");
