@@ -98,22 +98,22 @@ public class SDKManager
 		});
 
 
-        GetFuncSwitch(GMData, delegate (JsonObject videoShareSwitchModelList)
+        GetFuncSwitch(GMData, delegate (JsonObject funcSwitch)
         {
             FuncSwitchList.Clear();
-			FuncSwitchList = videoShareSwitchModelList;
-            Debug.Log("获取开关数据：" + videoShareSwitchModelList.Count + "条");
+			FuncSwitchList = funcSwitch;
+            Debug.Log("获取开关数据：" + funcSwitch.Count + "条");
         }); 
 
-		GetAdInfoSwitch(GMData, delegate(JsonObject videoShareSwitchModelList)
+		GetAdInfoSwitch(GMData, delegate(JsonObject adInfoSwitch)
 		{
 			AdInfoSwitch.Clear();
-			AdInfoSwitch = videoShareSwitchModelList;
+			AdInfoSwitch = adInfoSwitch;
 		});
 
-		GetAdOpen(GMData, delegate(int videoShareSwitchModelList)
+		GetAdOpen(GMData, delegate(int adOpen)
 		{
-			videoSwitch = videoShareSwitchModelList;
+			videoSwitch = adOpen;
 		});
 	}
 	/*
