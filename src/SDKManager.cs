@@ -149,12 +149,12 @@ public class SDKManager
 		ModuleMgr.Module<GFW_Advert>().CreateAdvert(adunitId, delegate (bool ret, string adId, string adType, string extra, JsonObject o)
 		{
 			Debuger.Log(string.Format("视频广告,创建结果:{0},广告类型:{1},参数:{2}", ret, adType, o));
-			JsonObject obj = new JsonObject();
+			JsonObject adInfo = new JsonObject();
 			if(extrainfo != string.Empty)
 			{
-				obj = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(extrainfo);
+				adInfo = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(extrainfo);
 			}
-			ModuleMgr.Module<GFW_Advert>().ShowAdvert(adId, obj, delegate (int code, string id, JsonObject ob)
+			ModuleMgr.Module<GFW_Advert>().ShowAdvert(adId, adInfo, delegate (int code, string id, JsonObject ob)
 			{
 				Debuger.Log("播放视频广告结果 : " + id);
 				cb(code);
