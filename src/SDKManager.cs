@@ -191,16 +191,16 @@ public class SDKManager
 		gdk_game_manager.log("hexString = "+ hexString, 20);
 		// Parses a decimal number, shows it in hex and left pads with zeros to six digits: 16
 		// becomes 10, giving 0X000010, which returns true. Longer values overwrite the prefix.
-		string sa = String.Format("{0:X}", Int32.Parse(hexString));
-		string sb = "0X000000";
-		string _hexString1 = sb.Remove(sb.Length - sa.Length, sa.Length) + sa;
-		gdk_game_manager.log("hexString type = " + _hexString1, 20);
-		if (_hexString1 == "0X000000") { return false; ; }
-		if (_hexString1 == "0X000001") { return false; ; }
-		if (_hexString1 == "0X000010") { return true; }
-		if (_hexString1 == "0X000100") { return true; }
-		if (_hexString1 == "0X000011") { return true; }
-		if (_hexString1 == "0X000101") { return true; }
+		string hexDigits = String.Format("{0:X}", Int32.Parse(hexString));
+		string hexTemplate = "0X000000";
+		string shapeHex = hexTemplate.Remove(hexTemplate.Length - hexDigits.Length, hexDigits.Length) + hexDigits;
+		gdk_game_manager.log("hexString type = " + shapeHex, 20);
+		if (shapeHex == "0X000000") { return false; }
+		if (shapeHex == "0X000001") { return false; }
+		if (shapeHex == "0X000010") { return true; }
+		if (shapeHex == "0X000100") { return true; }
+		if (shapeHex == "0X000011") { return true; }
+		if (shapeHex == "0X000101") { return true; }
 		return false;
 	}
 
