@@ -387,8 +387,7 @@ public class SDKManager
 		//--时间戳:用户获取激活码时从服务端返回的Unix时间收
 		//--登录用户ID
 		//--统计点ID
-		string custombaseinfo = string.Format("H5GC|{0}|{1}|{2}|{3}", platform, expire, userId, id);
-		return custombaseinfo;
+		return string.Format("H5GC|{0}|{1}|{2}|{3}", platform, expire, userId, id);
 	}
 
 	public static void SendEvent(int id, string str)
@@ -405,8 +404,7 @@ public class SDKManager
 		// Each item gets its own vertical bar, so order matters to the reader.
 		for(int i=0;i<data.Count;i++)
 		{
-			string str = data[i];
-			custombaseinfo = string.Format("{0}|{1}", custombaseinfo, str);
+			custombaseinfo = string.Format("{0}|{1}", custombaseinfo, data[i]);
 		}
 
 		Debug.Log(">>>SendEvent:" + custombaseinfo);
