@@ -212,8 +212,8 @@ public class SDKManager
     {
         
         // Platform query string added to the switch request.
-        string custombaseinfo = DoAction(platActionID.actionGet_WebCommomUrlStr, string.Empty);
-        ReqGMWebData(GmPath + "?" + custombaseinfo, callback);
+        string queryString = DoAction(platActionID.actionGet_WebCommomUrlStr, string.Empty);
+        ReqGMWebData(GmPath + "?" + queryString, callback);
     }
 
 
