@@ -357,13 +357,13 @@ public class SDKManager
 		{
 			string[] adInfo = gdk_utils.Split(info, ",");
 
-			AdSwitchModel tmpModel = new AdSwitchModel
+			AdSwitchModel adSwitchModel = new AdSwitchModel
 			{
 				start = int.Parse(adInfo[0]),
 				end = int.Parse(adInfo[1]),
 				odds = float.Parse(adInfo[2], System.Globalization.CultureInfo.InvariantCulture),
 			};
-			data.Add(tmpModel);
+			data.Add(adSwitchModel);
 		}
 		//如果不为空就执行
 		if (callback != null)
