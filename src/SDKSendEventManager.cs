@@ -24,8 +24,8 @@ public class SDKSendEventManager
     public static void sendPlayGameEvent(string time)
     {
         // Play time event id; the value is milliseconds as text.
-        int sceneID = 1021;
-        SDKManager.SendEvent(sceneID, time);
+        int eventId = 1021;
+        SDKManager.SendEvent(eventId, time);
     }
 
     /// <summary>
@@ -41,8 +41,8 @@ public class SDKSendEventManager
     public static void startGameEvent(int level)
     {
         startTime.Start();
-        int sceneID = 1009;
-        SDKManager.SendEvent(sceneID, level.ToString());
+        int eventId = 1009;
+        SDKManager.SendEvent(eventId, level.ToString());
     }
 
     /// <summary>
@@ -60,7 +60,7 @@ public class SDKSendEventManager
     /// </summary>
     public static void sendCustomEvent(string module, string mevent, int step, string value)
     {
-        int sceneID = 1017;
+        int eventId = 1017;
 
         // Fixed field order after the header: module, event, step, a zero, a literal null, then
         // the value.
@@ -74,6 +74,6 @@ public class SDKSendEventManager
             value
 
         };
-        SDKManager.SendEvent(sceneID, data);
+        SDKManager.SendEvent(eventId, data);
     }
 }
