@@ -7,7 +7,7 @@ namespace SDK.Scripts.Plat
     {
         private string PLAT_PWD_KEY = "<PLAT_PWD_KEY>";
 
-        private string note102 = @"guest={0}&channel={1}&gameId={2}&gameVersion={3}&time={4}&sign={5}&username={6}&pwd={7}";
+        private string loginNoteFormat = @"guest={0}&channel={1}&gameId={2}&gameVersion={3}&time={4}&sign={5}&username={6}&pwd={7}";
 
         public GamePlatWin()
             :base()
@@ -29,7 +29,7 @@ namespace SDK.Scripts.Plat
             }
 
             string sign = GetSecretSign(guest, pwd, timeStamp, username, Cfg.appKey);
-            string loginNote = string.Format(note102, guest, System.Uri.EscapeDataString(Channel),GameId, GameVersion, timeStamp, sign, System.Uri.EscapeDataString(username), pwd);
+            string loginNote = string.Format(loginNoteFormat, guest, System.Uri.EscapeDataString(Channel),GameId, GameVersion, timeStamp, sign, System.Uri.EscapeDataString(username), pwd);
 
             ReqWebLogin(loginNote);
         }
