@@ -51,8 +51,7 @@ namespace SDK.Scripts.Plat
                     }
                 case platActionID.actionGet_WebCommomUrlStr:
                     {
-                        string url = string.Format("userId={0}&gameId={1}&chargeGameId={2}&gameVersion={3}&appId={4}&supportType=1&channel={5}&apkVersion=100010&sdkVersion=100010&device=iphone-X&imei=&imsi=0&iccid=0&carrier=0&osInfo=&network=WIFI&radius=0&latitude=0&lontitude=0", this.UserID, GameId, GameId, GameVersion, AppId, Channel);
-                        return url;
+                        return string.Format("userId={0}&gameId={1}&chargeGameId={2}&gameVersion={3}&appId={4}&supportType=1&channel={5}&apkVersion=100010&sdkVersion=100010&device=iphone-X&imei=&imsi=0&iccid=0&carrier=0&osInfo=&network=WIFI&radius=0&latitude=0&lontitude=0", this.UserID, GameId, GameId, GameVersion, AppId, Channel);
                     }
             }
 
