@@ -41,13 +41,13 @@ namespace SDK.Scripts.Utils
 		/// <returns></returns>
 		public static System.Timers.Timer SetTimeOut(ElaspsedEventHandle cb, int time)
         {
-			System.Timers.Timer temp_time = new System.Timers.Timer();
+			System.Timers.Timer timer = new System.Timers.Timer();
 			// Fires once, on a thread-pool thread rather than Unity's main thread.
-			temp_time.AutoReset = false;
-			temp_time.Enabled = true;
+			timer.AutoReset = false;
+			timer.Enabled = true;
 			// Must be above zero, or setting it throws ArgumentException.
-			temp_time.Interval = time;
-			temp_time.Elapsed += (object sender, ElapsedEventArgs e) =>
+			timer.Interval = time;
+			timer.Elapsed += (object sender, ElapsedEventArgs e) =>
 			{
 				if(cb != null)
                 {
@@ -55,9 +55,9 @@ namespace SDK.Scripts.Utils
 					// Cleared so a repeated Elapsed cannot run cb twice.
 					cb = null;
                 }
-				temp_time.Close();
+				timer.Close();
 			};
-			return temp_time;
+			return timer;
 		}
 
 		// 关闭定时器
