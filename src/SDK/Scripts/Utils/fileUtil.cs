@@ -190,10 +190,10 @@ namespace SDK.Scripts.Utils
                 {
                     Byte[] info = System.Text.Encoding.UTF8.GetBytes(content);
                     //获取文件的输出流(模式为往文件末尾写入)
-                    using (FileStream temp = new FileStream(path, FileMode.Append, FileAccess.Write))
+                    using (FileStream stream = new FileStream(path, FileMode.Append, FileAccess.Write))
                     {
                         //以输入流(二进制)的形式写入文件
-                        temp.Write(info, 0, info.Length);
+                        stream.Write(info, 0, info.Length);
                     }
 
                     return true;
