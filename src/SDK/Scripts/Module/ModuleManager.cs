@@ -12,15 +12,15 @@ namespace SDK.Scripts.Module
         {
             // Scans every loaded assembly. Each class that implements IModule, directly or through
             // a base class, gets exactly one instance, created here.
-            var modules = AppDomain.CurrentDomain.GetAssemblies()
+            var moduleTypes = AppDomain.CurrentDomain.GetAssemblies()
                 .SelectMany(a => a.GetTypes().Where(t => t.GetInterfaces().Contains(typeof(IModule))));
 
-            foreach (Type type in modules)
+            foreach (Type type in moduleTypes)
             {
                 if (type.IsClass == true)
                 {
-                    IModule obj = Activator.CreateInstance(type) as IModule;
-                    _moduleList.Add(obj);
+                    IModule module = Activator.CreateInstance(type) as IModule;
+                    _moduleList.Add(module);
                 }
             }
         }
