@@ -77,16 +77,16 @@ namespace SDK.Scripts.Plat
             Cfg = cfg;
 
             {
-                var gameId = new JsonObject();
-                gameId["gameId"] = GameId.ToString();
-                var jsonString = SimpleJson.SimpleJson.SerializeObject(gameId);
+                var gameIdJson = new JsonObject();
+                gameIdJson["gameId"] = GameId.ToString();
+                var jsonString = SimpleJson.SimpleJson.SerializeObject(gameIdJson);
                 DoAction(platActionID.action_SetGameId, jsonString);
             }
 
             {
-                var gameVersion = new JsonObject();
-                gameVersion["gameVersion"] = GameVersion.ToString();
-                string jsonString = SimpleJson.SimpleJson.SerializeObject(gameVersion);
+                var gameVersionJson = new JsonObject();
+                gameVersionJson["gameVersion"] = GameVersion.ToString();
+                string jsonString = SimpleJson.SimpleJson.SerializeObject(gameVersionJson);
                 DoAction(platActionID.action_SetGameVersion, jsonString);
             }
            
