@@ -98,22 +98,22 @@ public class SDKManager
 		});
 
 
-        GetFuncSwitch(GMData, delegate (JsonObject videoShareSwitchModelList)
+        GetFuncSwitch(GMData, delegate (JsonObject funcSwitch)
         {
             FuncSwitchList.Clear();
-			FuncSwitchList = videoShareSwitchModelList;
-            Debug.Log("获取开关数据：" + videoShareSwitchModelList.Count + "条");
+			FuncSwitchList = funcSwitch;
+            Debug.Log("获取开关数据：" + funcSwitch.Count + "条");
         }); 
 
-		GetAdInfoSwitch(GMData, delegate(JsonObject videoShareSwitchModelList)
+		GetAdInfoSwitch(GMData, delegate(JsonObject adInfoSwitch)
 		{
 			AdInfoSwitch.Clear();
-			AdInfoSwitch = videoShareSwitchModelList;
+			AdInfoSwitch = adInfoSwitch;
 		});
 
-		GetAdOpen(GMData, delegate(int videoShareSwitchModelList)
+		GetAdOpen(GMData, delegate(int adOpen)
 		{
-			videoSwitch = videoShareSwitchModelList;
+			videoSwitch = adOpen;
 		});
 	}
 	/*
@@ -149,12 +149,12 @@ public class SDKManager
 		ModuleMgr.Module<GFW_Advert>().CreateAdvert(adunitId, delegate (bool ret, string adId, string adType, string extra, JsonObject o)
 		{
 			Debuger.Log(string.Format("视频广告,创建结果:{0},广告类型:{1},参数:{2}", ret, adType, o));
-			JsonObject obj = new JsonObject();
+			JsonObject adInfo = new JsonObject();
 			if(extrainfo != string.Empty)
 			{
-				obj = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(extrainfo);
+				adInfo = SimpleJson.SimpleJson.DeserializeObject<JsonObject>(extrainfo);
 			}
-			ModuleMgr.Module<GFW_Advert>().ShowAdvert(adId, obj, delegate (int code, string id, JsonObject ob)
+			ModuleMgr.Module<GFW_Advert>().ShowAdvert(adId, adInfo, delegate (int code, string id, JsonObject ob)
 			{
 				Debuger.Log("播放视频广告结果 : " + id);
 				cb(code);
@@ -191,16 +191,16 @@ public class SDKManager
 		gdk_game_manager.log("hexString = "+ hexString, 20);
 		// Parses a decimal number, shows it in hex and left pads with zeros to six digits: 16
 		// becomes 10, giving 0X000010, which returns true. Longer values overwrite the prefix.
-		string sa = String.Format("{0:X}", Int32.Parse(hexString));
-		string sb = "0X000000";
-		string _hexString1 = sb.Remove(sb.Length - sa.Length, sa.Length) + sa;
-		gdk_game_manager.log("hexString type = " + _hexString1, 20);
-		if (_hexString1 == "0X000000") { return false; ; }
-		if (_hexString1 == "0X000001") { return false; ; }
-		if (_hexString1 == "0X000010") { return true; }
-		if (_hexString1 == "0X000100") { return true; }
-		if (_hexString1 == "0X000011") { return true; }
-		if (_hexString1 == "0X000101") { return true; }
+		string hexDigits = String.Format("{0:X}", Int32.Parse(hexString));
+		string hexTemplate = "0X000000";
+		string shapeHex = hexTemplate.Remove(hexTemplate.Length - hexDigits.Length, hexDigits.Length) + hexDigits;
+		gdk_game_manager.log("hexString type = " + shapeHex, 20);
+		if (shapeHex == "0X000000") { return false; }
+		if (shapeHex == "0X000001") { return false; }
+		if (shapeHex == "0X000010") { return true; }
+		if (shapeHex == "0X000100") { return true; }
+		if (shapeHex == "0X000011") { return true; }
+		if (shapeHex == "0X000101") { return true; }
 		return false;
 	}
 
@@ -212,8 +212,8 @@ public class SDKManager
     {
         
         // Platform query string added to the switch request.
-        string custombaseinfo = DoAction(platActionID.actionGet_WebCommomUrlStr, string.Empty);
-        ReqGMWebData(GmPath + "?" + custombaseinfo, callback);
+        string queryString = DoAction(platActionID.actionGet_WebCommomUrlStr, string.Empty);
+        ReqGMWebData(GmPath + "?" + queryString, callback);
     }
 
 
@@ -357,13 +357,13 @@ public class SDKManager
 		{
 			string[] adInfo = gdk_utils.Split(info, ",");
 
-			AdSwitchModel tmpModel = new AdSwitchModel
+			AdSwitchModel adSwitchModel = new AdSwitchModel
 			{
 				start = int.Parse(adInfo[0]),
 				end = int.Parse(adInfo[1]),
 				odds = float.Parse(adInfo[2], System.Globalization.CultureInfo.InvariantCulture),
 			};
-			data.Add(tmpModel);
+			data.Add(adSwitchModel);
 		}
 		//如果不为空就执行
 		if (callback != null)
@@ -387,8 +387,7 @@ public class SDKManager
 		//--时间戳:用户获取激活码时从服务端返回的Unix时间收
 		//--登录用户ID
 		//--统计点ID
-		string custombaseinfo = string.Format("H5GC|{0}|{1}|{2}|{3}", platform, expire, userId, id);
-		return custombaseinfo;
+		return string.Format("H5GC|{0}|{1}|{2}|{3}", platform, expire, userId, id);
 	}
 
 	public static void SendEvent(int id, string str)
@@ -405,8 +404,7 @@ public class SDKManager
 		// Each item gets its own vertical bar, so order matters to the reader.
 		for(int i=0;i<data.Count;i++)
 		{
-			string str = data[i];
-			custombaseinfo = string.Format("{0}|{1}", custombaseinfo, str);
+			custombaseinfo = string.Format("{0}|{1}", custombaseinfo, data[i]);
 		}
 
 		Debug.Log(">>>SendEvent:" + custombaseinfo);

@@ -7,7 +7,7 @@ namespace SDK.Scripts.Plat
     {
         private string PLAT_PWD_KEY = "<PLAT_PWD_KEY>";
 
-        private string note102 = @"guest={0}&channel={1}&gameId={2}&gameVersion={3}&time={4}&sign={5}&username={6}&pwd={7}";
+        private string loginNoteFormat = @"guest={0}&channel={1}&gameId={2}&gameVersion={3}&time={4}&sign={5}&username={6}&pwd={7}";
 
         public GamePlatWin()
             :base()
@@ -29,7 +29,7 @@ namespace SDK.Scripts.Plat
             }
 
             string sign = GetSecretSign(guest, pwd, timeStamp, username, Cfg.appKey);
-            string loginNote = string.Format(note102, guest, System.Uri.EscapeDataString(Channel),GameId, GameVersion, timeStamp, sign, System.Uri.EscapeDataString(username), pwd);
+            string loginNote = string.Format(loginNoteFormat, guest, System.Uri.EscapeDataString(Channel),GameId, GameVersion, timeStamp, sign, System.Uri.EscapeDataString(username), pwd);
 
             ReqWebLogin(loginNote);
         }
@@ -51,8 +51,7 @@ namespace SDK.Scripts.Plat
                     }
                 case platActionID.actionGet_WebCommomUrlStr:
                     {
-                        string url = string.Format("userId={0}&gameId={1}&chargeGameId={2}&gameVersion={3}&appId={4}&supportType=1&channel={5}&apkVersion=100010&sdkVersion=100010&device=iphone-X&imei=&imsi=0&iccid=0&carrier=0&osInfo=&network=WIFI&radius=0&latitude=0&lontitude=0", this.UserID, GameId, GameId, GameVersion, AppId, Channel);
-                        return url;
+                        return string.Format("userId={0}&gameId={1}&chargeGameId={2}&gameVersion={3}&appId={4}&supportType=1&channel={5}&apkVersion=100010&sdkVersion=100010&device=iphone-X&imei=&imsi=0&iccid=0&carrier=0&osInfo=&network=WIFI&radius=0&latitude=0&lontitude=0", this.UserID, GameId, GameId, GameVersion, AppId, Channel);
                     }
             }
 
