@@ -24,9 +24,9 @@ public class chooseitem : MonoBehaviour
     private bool defaultOpen = true;
     void Start()
     {
-        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSE", OnClick1);
-        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSETYPE", OnClick2);
-        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSECOLOR", OnClick3);
+        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSE", OnChoose);
+        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSETYPE", OnChooseType);
+        gdk_EventManager.Instance.AddEventListener<Item>("CHOOSECOLOR", OnChooseColor);
     }
 
     // Update is called once per frame
@@ -45,7 +45,7 @@ public class chooseitem : MonoBehaviour
         return curSp;
     }
 
-    public void OnClick1(Item curItem)
+    public void OnChoose(Item curItem)
     {
         item.type = curItem.type;
         item.ID = curItem.ID;
@@ -61,7 +61,7 @@ public class chooseitem : MonoBehaviour
         }
     }
 
-    public void OnClick2(Item curItem)
+    public void OnChooseType(Item curItem)
     {
         item.type = curItem.type;
         item.ID = curItem.ID;
@@ -70,7 +70,7 @@ public class chooseitem : MonoBehaviour
         colorType = item.ID;
     }
 
-    public void OnClick3(Item curItem)
+    public void OnChooseColor(Item curItem)
     {
         item.type = curItem.type;
         item.ID = curItem.ID;

@@ -88,7 +88,7 @@ public class itemMake : MonoBehaviour
 
     public void ResetImage()
     {
-        // Decodes the colour*5+variant ID built in chooseitem.OnClick3; 13 gives colour 2 and
+        // Decodes the colour*5+variant ID built in chooseitem.OnChooseColor; 13 gives colour 2 and
         // variant 3.
         var  color = typeID / 5;
         var colorType = typeID % 5;
