@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using System.IO;
-using UnityEngine;
 using System;
 
 /// <summary>
@@ -139,8 +138,7 @@ public class LevelMake : MonoBehaviour
 		int count = 1;
 		// Cells already exist: reuse them and clear any cell the loaded data has no entry for.
 		if (items.Length > 0) {
-			foreach (itemMake _item in items) {
-				itemMake item = _item;
+			foreach (itemMake item in items) {
 
 				DataItem it = this.getItemData (count);
 				if (it != null) {
@@ -164,7 +162,7 @@ public class LevelMake : MonoBehaviour
 				Vector2 v0 = tfH [i].transform.position;
 				for (int j = 0; j < tfV.Length; j++) {
 					Vector2 v1 = tfV [j].transform.position;
-					GameObject go = (GameObject)Instantiate (item);
+					GameObject go = Instantiate (item);
 					go.transform.position = new Vector2 (v1.x, v0.y);
 					go.transform.SetParent (level.transform);
 					go.GetComponent<itemMake> ().setID (count);
@@ -200,13 +198,13 @@ public class LevelMake : MonoBehaviour
 			string json = str.ReadToEnd ();
 			str.Close ();
 			if (json.Length > 0) {
-				LevelData GOs = JsonUtility.FromJson<LevelData> (json);
-				loadLevelData = GOs;
-				this.intputFieldLevel.text = GOs.Level;
+				LevelData data = JsonUtility.FromJson<LevelData> (json);
+				loadLevelData = data;
+				this.intputFieldLevel.text = data.Level;
 				// Expects at least three star thresholds; fewer throws here.
-				this.intputFieldStar1.text = GOs.Star [0].ToString ();
-				this.intputFieldStar2.text = GOs.Star [1].ToString ();
-				this.intputFieldStar3.text = GOs.Star [2].ToString ();
+				this.intputFieldStar1.text = data.Star [0].ToString ();
+				this.intputFieldStar2.text = data.Star [1].ToString ();
+				this.intputFieldStar3.text = data.Star [2].ToString ();
 	
 			}
 		} else {
@@ -239,28 +237,26 @@ public class LevelMake : MonoBehaviour
 	/// <summary>
 	/// Blank cells, type 0, are left out, so the file lists only painted cells.
 	/// </summary>
-	private LevelData CreateSaveGO ()
+	private LevelData CreateSaveData ()
 	{
 		
 		LevelData _LevelData = new LevelData ();
 		_LevelData.Level = intputFieldLevel.text;
 		_LevelData.Star = new List<int> ();
 		// All three star boxes must hold integers or the save throws before anything is written.
-		int record = int.Parse (intputFieldStar1.text);
-		_LevelData.Star.Add (record);
+		_LevelData.Star.Add (int.Parse (intputFieldStar1.text));
 		_LevelData.Star.Add (int.Parse (intputFieldStar2.text));
 		_LevelData.Star.Add (int.Parse (intputFieldStar3.text));
 		_LevelData.Stage = new List<DataItem> ();
 
 		foreach (itemMake item in items) {
-			itemMake _item = item;
-			if (_item.type != 0) {
+			if (item.type != 0) {
 				DataItem _data = new DataItem ();
-				_data.ID = _item.ID;
-				_data.type = _item.type;
-				_data.typeID = _item.typeID;
-				_data.num = _item.num;
-				_data.bOpen = _item.defaultOpen;
+				_data.ID = item.ID;
+				_data.type = item.type;
+				_data.typeID = item.typeID;
+				_data.num = item.num;
+				_data.bOpen = item.defaultOpen;
 
 				_LevelData.Stage.Add (_data);
 			}
@@ -272,12 +268,12 @@ public class LevelMake : MonoBehaviour
 
 	private void SaveByJson ()
 	{
-		LevelData _gos = CreateSaveGO ();
+		LevelData data = CreateSaveData ();
 
 		//path是指定存储Json的文件路径+文件名
 		string path = Application.dataPath + "/StreamingAssets/out/Level_" + intputFieldLevel.text + "_cfg.json";
 		//通过 JsonUtility.ToJson()把关卡数据转化成Json字符串
-		string json = JsonUtility.ToJson (_gos);
+		string json = JsonUtility.ToJson (data);
 		//把创建对象，（Json文件的路径+名称）作为参数传入StreamWriter中，
 		//创建StreamWriter对象
 
