@@ -136,7 +136,6 @@ public class EnemyBox : gdk_base_UI
                 {
 					// Type 3 reuses the Type1 prefabs, chosen by typeID % 5; for example typeID 7
 					// gives type_1_2.
-					int hh1 = temp.typeID / 5 ;
 					int ll = temp.typeID % 5 ;
 					name = "Prefabs/Type" + 1 + "/type_" + 1 + "_" + ll;
 				}
@@ -452,18 +451,14 @@ public class EnemyBox : gdk_base_UI
         if(data.type == 0)
         {
             onElimateV(data.col);
-            Vector3 pos = new Vector3(data.pos.x, 0, 0);
             gdk_game_manager.PlaySheXianSound();
         }else if(data.type == 1)
         {
             onElimateH(data.row);
-            Vector3 pos = new Vector3(0, data.pos.y, 0);
             gdk_game_manager.PlaySheXianSound();
         }else if(data.type == 2)
         {
             onElimateVH(data.row, data.col);
-            Vector3 pos = new Vector3(0, data.pos.y, 0);
-            Vector3 pos1 = new Vector3(data.pos.x, 0, 0);
             gdk_game_manager.PlaySheXianSound();
         }
         else if(data.type == 3)
