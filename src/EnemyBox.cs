@@ -84,24 +84,24 @@ public class EnemyBox : gdk_base_UI
                 // Reads 11 columns per row, so each row array must hold at least 11 entries.
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        TiggerBox t = temp.GetComponent<TiggerBox>();
+                        TiggerBox t = enemy.GetComponent<TiggerBox>();
                         if (t != null && t.isTrigger)
                         {
                             enemys[i][j] = null;
                         }
                         else
                         {
-                            ZhangAiWu za = temp.GetComponent<ZhangAiWu>();
+                            ZhangAiWu za = enemy.GetComponent<ZhangAiWu>();
                             if(za && za.GetRecive() == true)
                             {
                                 enemys[i][j] = null;
                             }
                             else
                             {
-                                EnemyPool.GetInstance().RecycleObj(temp);
+                                EnemyPool.GetInstance().RecycleObj(enemy);
                                 enemys[i][j] = null;
                             }
                         }
@@ -127,23 +127,23 @@ public class EnemyBox : gdk_base_UI
 			}
 			// Offset of 6 rows between a config row and its grid row, so config row 1 lands in
 			// grid row 6.
-			int hh = 11 - 5;
+			int rowOffset = 11 - 5;
 			_GameConfigData = data;		
-			foreach (DataItem temp in data.Stage)
+			foreach (DataItem item in data.Stage)
             {
 				string name = string.Empty;
-				if (temp.type == 3)
+				if (item.type == 3)
                 {
 					// Type 3 reuses the Type1 prefabs, chosen by typeID % 5; for example typeID 7
 					// gives type_1_2.
-					int ll = temp.typeID % 5 ;
-					name = "Prefabs/Type" + 1 + "/type_" + 1 + "_" + ll;
+					int colorType = item.typeID % 5 ;
+					name = "Prefabs/Type" + 1 + "/type_" + 1 + "_" + colorType;
 				}
                 else
                 {
-					name = "Prefabs/Type" + temp.type + "/" + "type_" + temp.type + "_" + temp.typeID;
+					name = "Prefabs/Type" + item.type + "/" + "type_" + item.type + "_" + item.typeID;
 				}
-                if(temp.type == 2 && temp.typeID == 9)
+                if(item.type == 2 && item.typeID == 9)
                 {
                     Debug.Log("dd");
                 }
@@ -153,7 +153,7 @@ public class EnemyBox : gdk_base_UI
 					go.name = name;
                     // IDs are 1-based and 11 per row, counted from the top; ID 13 gives itemsId
                     // 12, row 18 - 1 = 17 and column 2.
-                    int itemsId = temp.ID - 1;
+                    int itemsId = item.ID - 1;
                     //行探索
                     int itemRow = 18 - itemsId / 11;
                     //列探索
@@ -163,35 +163,35 @@ public class EnemyBox : gdk_base_UI
 					go.transform.localScale = Vector3.one;
 					// Column 6 is centred on x 0 and cells are 64 units apart, so column 1 sits at
 					// -320 and column 11 at 320.
-					float ff = (-6 + itemCol) * 64;
-					Vector3  pos = new Vector3(ff, itemRow * 64 ,0);
+					float x = (-6 + itemCol) * 64;
+					Vector3  pos = new Vector3(x, itemRow * 64 ,0);
 					go.transform.localPosition = pos;
-					if (temp.type == 1 || temp.type == 3)
+					if (item.type == 1 || item.type == 3)
                     {
-                        go.GetComponent<itemMake>().setNum(temp.num);
-                        go.GetComponent<itemMake>().initData(temp.type,temp.typeID);
-                        go.GetComponent<ZhangAiWu>().setNum(temp.num);
+                        go.GetComponent<itemMake>().setNum(item.num);
+                        go.GetComponent<itemMake>().initData(item.type,item.typeID);
+                        go.GetComponent<ZhangAiWu>().setNum(item.num);
                         go.GetComponent<ZhangAiWu>().OnReciev();
                     }
-					if (temp.type == 3)
+					if (item.type == 3)
                     {
                         go.GetComponent<itemMake>().ResetImage();
                     }
-					if (temp.type == 2)
+					if (item.type == 2)
                     {
-                        if (temp.typeID == 2)
+                        if (item.typeID == 2)
                         {
                             go.GetComponent<SheXianV>().OnRestart();
                         }
-                        else if (temp.typeID == 3)
+                        else if (item.typeID == 3)
                         {
                             go.GetComponent<SheXianH>().OnRestart();
                         }
-                        else if (temp.typeID == 5)
+                        else if (item.typeID == 5)
                         {
                             go.GetComponent<SheXianX>().OnRestart();
                         }
-                        else if (temp.typeID == 1)
+                        else if (item.typeID == 1)
                         {
                             go.GetComponent<Fangshe>().OnRestart();
                         }
@@ -200,19 +200,19 @@ public class EnemyBox : gdk_base_UI
 					go.GetComponent<EnemyArray>().setDate(itemCol - 1, itemRow - 1, pos);
 					// A row-18 item goes to grid row 23, which is within maxLine 25; IDs past row
 					// 18 would give negative rows.
-					enemys[hh + itemRow - 1][itemCol-1] = go;
+					enemys[rowOffset + itemRow - 1][itemCol-1] = go;
 					// Starts hidden; showEnemy turns on only the cells below endL.
 					go.SetActive(false);
-					if (temp.type == 1 )
+					if (item.type == 1 )
                     {
-						if(temp.typeID == 5 || temp.typeID == 7 || temp.typeID == 10)
+						if(item.typeID == 5 || item.typeID == 7 || item.typeID == 10)
                         {
 							go.GetComponent<LockLock>().SetCanChange(true);
-							if(temp.typeID == 7)
+							if(item.typeID == 7)
                             {
 								go.GetComponent<LockLock>().SetJiaJian(true);
 							}
-							go.GetComponent<LockLock>().SetOpen(!temp.bOpen);
+							go.GetComponent<LockLock>().SetOpen(!item.bOpen);
 						}
 					}
 				}
@@ -261,16 +261,16 @@ public class EnemyBox : gdk_base_UI
                         }
                         else
                         {
-                            LockLock ll = go.GetComponent<LockLock>();
-                            if (ll)
+                            LockLock lockLock = go.GetComponent<LockLock>();
+                            if (lockLock)
                             {
                                 // Each call flips the lock state, so the barrier opens or closes
                                 // once per shot.
-                                ll.OnChangeState();
+                                lockLock.OnChangeState();
                                 if (zhanWu)
                                 {
                                     //挡板状态改变
-                                    if (ll.GetOpen() == true)
+                                    if (lockLock.GetOpen() == true)
                                     {
                                         zhanWu.OpenState();
                                     }
@@ -317,8 +317,8 @@ public class EnemyBox : gdk_base_UI
 
     private void downOneLine()
     {
-        bool isfullShow = false;
-        bool isback= false;
+        bool reachedBottom = false;
+        bool nearBottom= false;
         for (int i = 0; i < maxLine; i++)
         {
             for (int j = 0; j < 11; j++)
@@ -341,19 +341,19 @@ public class EnemyBox : gdk_base_UI
                         }
                         continue;
                     }
-                    float ff = go.GetComponent<EnemyArray>().GetAimPos().y;
-					Vector3  pos = new Vector3(go.transform.localPosition.x, ff - 64 ,0);
+                    float aimY = go.GetComponent<EnemyArray>().GetAimPos().y;
+					Vector3  pos = new Vector3(go.transform.localPosition.x, aimY - 64 ,0);
 					go.transform.localPosition = pos;
 					go.GetComponent<EnemyArray>().SetAimPos(pos);
                     // At y -384 or below the danger warning shows; at -448 or below the game ends
                     // with GAME_OVER_DAOJU.
                     if (go.transform.localPosition.y <= -384)
                     {
-                        isback = true;
+                        nearBottom = true;
                     }
                     if(go.transform.localPosition.y <= -448)
                     {
-                        isfullShow = true;
+                        reachedBottom = true;
                     }
                     // A row-0 block moves visually but keeps its grid cell, because there is no
                     // row under it.
@@ -366,14 +366,14 @@ public class EnemyBox : gdk_base_UI
                 }
             }
         }
-        if (isfullShow == true)
+        if (reachedBottom == true)
         {
             gdk_game_manager.PlaySound(AudioID.fuhuo);
             gdk_game_manager.DispachEvent(EventID.GAME_OVER_DAOJU);
         }
         else
         {
-            if (isback == true)
+            if (nearBottom == true)
             {
                 gdk_game_manager.PlaySound(AudioID.danger);
                 gdk_game_manager.DispachEvent(EventID.SHOW_PLAY_DANGER);
@@ -395,12 +395,12 @@ public class EnemyBox : gdk_base_UI
 		if(row < 0) {
 			return true;
 		}
-		bool flag = false;
-		GameObject temp = enemys [row][col];
-		if (temp == null) {
-			flag = true;
+		bool empty = false;
+		GameObject enemy = enemys [row][col];
+		if (enemy == null) {
+			empty = true;
         }
-		return flag;
+		return empty;
 	}
 
 	/// <summary>
@@ -410,16 +410,16 @@ public class EnemyBox : gdk_base_UI
 	private bool checkOver()
     {
 		RectTransform[] rts = gameObject.GetComponentsInChildren<RectTransform>();
-		bool isT = false;
-        foreach(RectTransform temp in rts)
+		bool over = false;
+        foreach(RectTransform rt in rts)
         {
-            if(temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+            if(rt.name.Contains("type_1") || rt.name.Contains("type_3"))
             {
-                return isT;
+                return over;
             }
         }
-		isT = true;
-		return isT;
+		over = true;
+		return over;
 	}
 
 	/// <summary>
@@ -427,7 +427,7 @@ public class EnemyBox : gdk_base_UI
 	/// </summary>
 	private bool checkMore()
     {
-		bool flag = false;
+		bool more = false;
 		for (int i = 0; i < maxLine; i++)
         {
             if (i >= endL)
@@ -437,13 +437,13 @@ public class EnemyBox : gdk_base_UI
                     GameObject go = enemys[i][j];
                     if (go != null)
                     {
-                        flag = true;
-                        return flag;
+                        more = true;
+                        return more;
                     }
                 }
             }
         }
-        return flag;
+        return more;
     }
 
     private void onElimate(EnemyData data)
@@ -477,16 +477,16 @@ public class EnemyBox : gdk_base_UI
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
                         // Matches on the column stored by EnemyArray, not on the grid index j.
-                        int ell = enemys[i][j].GetComponent<EnemyArray>().getCol();
-                        if (ell == col)
+                        int enemyCol = enemys[i][j].GetComponent<EnemyArray>().getCol();
+                        if (enemyCol == col)
                         {
-                            if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                            if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                             {
-                                temp.GetComponent<ZhangAiWu>().OnHitOnce();
+                                enemy.GetComponent<ZhangAiWu>().OnHitOnce();
                             }
                         }
                     }
@@ -500,28 +500,28 @@ public class EnemyBox : gdk_base_UI
     {
 		// After the first grid row that holds the target row, the scan stops, so at most one grid
 		// row is hit.
-		bool flag = false;
+		bool rowFound = false;
 		for (int i = 0; i < maxLine; i++)
         {
             if (i < endL)
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        int ell = enemys[i][j].GetComponent<EnemyArray>().getRow();
-                        if (ell == row)
+                        int enemyRow = enemys[i][j].GetComponent<EnemyArray>().getRow();
+                        if (enemyRow == row)
                         {
-                            flag = true;
-                            if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                            rowFound = true;
+                            if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                             {
-                                temp.GetComponent<ZhangAiWu>().OnHitOnce();
+                                enemy.GetComponent<ZhangAiWu>().OnHitOnce();
                             }
                         }
                     }
                 }
-				if (flag == true)
+				if (rowFound == true)
                 {
 					return;
 				}
@@ -537,16 +537,16 @@ public class EnemyBox : gdk_base_UI
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        int l1 = enemys[i][j].GetComponent<EnemyArray>().getCol();
-                        int l2 = enemys[i][j].GetComponent<EnemyArray>().getRow();
-                        if (l1 == col || l2 == row)
+                        int enemyCol = enemys[i][j].GetComponent<EnemyArray>().getCol();
+                        int enemyRow = enemys[i][j].GetComponent<EnemyArray>().getRow();
+                        if (enemyCol == col || enemyRow == row)
                         {
-                            if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                            if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                             {
-                                temp.GetComponent<ZhangAiWu>().OnHitOnce();
+                                enemy.GetComponent<ZhangAiWu>().OnHitOnce();
                             }
                         }
                     }
@@ -566,18 +566,18 @@ public class EnemyBox : gdk_base_UI
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                        if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                         {
-                            int col1 = temp.GetComponent<EnemyArray>().getCol();
-                            int row1 = temp.GetComponent<EnemyArray>().getRow();
+                            int col1 = enemy.GetComponent<EnemyArray>().getCol();
+                            int row1 = enemy.GetComponent<EnemyArray>().getRow();
                             if(col1 == col + 1)
                             {
                                 if (row1 == row - 1 || row1 == row + 1 || row1 == row)
                                 {
-                                    temp.GetComponent<ZhangAiWu>().OnBomb();
+                                    enemy.GetComponent<ZhangAiWu>().OnBomb();
                                 }
                                 continue;
                             }
@@ -585,7 +585,7 @@ public class EnemyBox : gdk_base_UI
                             {
                                 if (row1 == row - 1 || row1 == row + 1)
                                 {
-                                    temp.GetComponent<ZhangAiWu>().OnBomb();
+                                    enemy.GetComponent<ZhangAiWu>().OnBomb();
                                 }
                                 continue;
                             }
@@ -593,7 +593,7 @@ public class EnemyBox : gdk_base_UI
                             {
                                 if (row1 == row - 1 || row1 == row + 1 || row1 == row)
                                 {
-                                    temp.GetComponent<ZhangAiWu>().OnBomb();
+                                    enemy.GetComponent<ZhangAiWu>().OnBomb();
                                 }
                             }
                         }
@@ -605,30 +605,30 @@ public class EnemyBox : gdk_base_UI
     //爆破最下面3行道具
     private void onElimateBottomWith3()
     {
-        bool flag = false;
-        int nn = 0;
+        bool rowFound = false;
+        int rowsAfter = 0;
         for (int i = 0; i < maxLine; i++)
         {
             if (i < endL)
             {
-                if(flag == true)
+                if(rowFound == true)
                 {
-                    nn++;
-                    if(nn > 2)
+                    rowsAfter++;
+                    if(rowsAfter > 2)
                     {
                         continue;
                     }
                 }
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                        if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                         {
-                            temp.GetComponent<ZhangAiWu>().OnBomb();
+                            enemy.GetComponent<ZhangAiWu>().OnBomb();
                         }
-                        flag = true;
+                        rowFound = true;
                     }
                 }
             }
@@ -640,24 +640,24 @@ public class EnemyBox : gdk_base_UI
     //爆破最下面那一行
     private void onElimateBottom()
     {
-        bool flag = false;
+        bool rowFound = false;
         for (int i = 0; i < maxLine; i++)
         {
             if (i < endL)
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                        if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                         {
-                            temp.GetComponent<ZhangAiWu>().OnBomb();
+                            enemy.GetComponent<ZhangAiWu>().OnBomb();
                         }
-                        flag = true;
+                        rowFound = true;
                     }
                 }
-                if(flag == true)
+                if(rowFound == true)
                 {
                     hideDanger();
                     OnSkillEnd();
@@ -702,12 +702,12 @@ public class EnemyBox : gdk_base_UI
             {
                 for (int j = 0; j < 11; j++)
                 {
-                    GameObject temp = enemys[i][j];
-                    if (temp != null)
+                    GameObject enemy = enemys[i][j];
+                    if (enemy != null)
                     {
-                        if (temp.name.Contains("type_1") || temp.name.Contains("type_3"))
+                        if (enemy.name.Contains("type_1") || enemy.name.Contains("type_3"))
                         {
-                            temp.GetComponent<ZhangAiWu>().OnHitTweenty();
+                            enemy.GetComponent<ZhangAiWu>().OnHitTweenty();
                         }
                     }
                 }
@@ -783,13 +783,13 @@ public class EnemyBox : gdk_base_UI
         {
             for (int j = 0; j < 11; j++)
             {
-                GameObject temp = enemys[i][j];
-                if (temp != null)
+                GameObject enemy = enemys[i][j];
+                if (enemy != null)
                 {
-                    ZhangAiWu go = temp.GetComponent<ZhangAiWu>();
-                    if (go)
+                    ZhangAiWu za = enemy.GetComponent<ZhangAiWu>();
+                    if (za)
                     {
-                        go.SetEffectTwo();
+                        za.SetEffectTwo();
                     }
                 }
             }
