@@ -101,10 +101,10 @@ public class BallBoxModule : gdk_base_Imodule
     public void OnSendOut()
     {
         sendOut++;
-        var temp = new List<int>();
-        temp.Add(2);
-        temp.Add(balls.Count - sendOut);
-        gdk_game_manager.DispachEvent(EventID.GAME_BALL_NUM_CHANGE, temp);
+        var nums = new List<int>();
+        nums.Add(2);
+        nums.Add(balls.Count - sendOut);
+        gdk_game_manager.DispachEvent(EventID.GAME_BALL_NUM_CHANGE, nums);
     }
 
     /// <summary>

@@ -65,8 +65,8 @@ public class BallFindWay : gdk_base_UI
     void OnCount()
     {
         addNum += 1;
-        var b = ModuleManger.Module<BallBoxModule>().GetSendOut();
-        if (!bFast && 1.0f * addNum / b >= 0.8)
+        var sendOut = ModuleManger.Module<BallBoxModule>().GetSendOut();
+        if (!bFast && 1.0f * addNum / sendOut >= 0.8)
         {
             bFast = true;
             Time.timeScale = 2.0f;
@@ -75,11 +75,11 @@ public class BallFindWay : gdk_base_UI
 
         }
 
-        var temp = new List<int>();
-        temp.Add(3);
-        temp.Add(addNum);
+        var nums = new List<int>();
+        nums.Add(3);
+        nums.Add(addNum);
 
-        gdk_game_manager.DispachEvent(EventID.GAME_BALL_NUM_CHANGE, temp);
+        gdk_game_manager.DispachEvent(EventID.GAME_BALL_NUM_CHANGE, nums);
 
         // Equality, not >=, so this fires exactly once, when the count reaches the number sent
         // out.
@@ -136,8 +136,8 @@ public class BallFindWay : gdk_base_UI
 
                 ModuleManger.Module<BallFindWayModule>().SetWordShootPos(curShootpos);
 
-                Vector2 tempCurshootpos = ball.GetComponent<Transform>().localPosition;
-                ModuleManger.Module<BallFindWayModule>().SetShootPos(tempCurshootpos);
+                Vector2 localShootPos = ball.GetComponent<Transform>().localPosition;
+                ModuleManger.Module<BallFindWayModule>().SetShootPos(localShootPos);
                 ModuleManger.Module<BallFindWayModule>().SetShoot(true);
                 // SLEEP stops later trigger callbacks from handling this ball again.
                 ball.GetComponent<BallMove>().state = BallState.SLEEP;
@@ -189,8 +189,8 @@ public class BallFindWay : gdk_base_UI
 
             ModuleManger.Module<BallFindWayModule>().SetWordShootPos(curShootpos);
 
-            Vector2 tempCurshootpos = ball.GetComponent<Transform>().localPosition;
-            ModuleManger.Module<BallFindWayModule>().SetShootPos(tempCurshootpos);
+            Vector2 localShootPos = ball.GetComponent<Transform>().localPosition;
+            ModuleManger.Module<BallFindWayModule>().SetShootPos(localShootPos);
             ModuleManger.Module<BallFindWayModule>().SetShoot(true);
             ball.GetComponent<BallMove>().state = BallState.SLEEP;
 
@@ -213,7 +213,7 @@ public class BallFindWay : gdk_base_UI
     int getBallBackSpeed()
     {
 
-        return ModuleManger.Module<BallBoxModule>().getBallBackSpeed(); ;
+        return ModuleManger.Module<BallBoxModule>().getBallBackSpeed();
     }
 
     Vector2 getMuzzle()
