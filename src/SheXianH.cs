@@ -158,8 +158,6 @@ public class SheXianH : gdk_base_UI
             return UnUsedToUsed();
         }
 
-        var black = AddOpenClose("zhixian_heng");
-        var ani = black.GetComponent<Animator>();
-        return ani;
+        return AddOpenClose("zhixian_heng").GetComponent<Animator>();
     }
 }

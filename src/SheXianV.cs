@@ -152,8 +152,6 @@ public class SheXianV : gdk_base_UI {
             return UnUsedToUsed();
         }
 
-        var black = AddOpenClose("zhixian_shu");
-        var ani = black.GetComponent<Animator>();
-        return ani;
+        return AddOpenClose("zhixian_shu").GetComponent<Animator>();
     }
 }

@@ -189,9 +189,7 @@ public class SheXianX : gdk_base_UI
             return UnUsedToUsed();
         }
 
-        var black = AddOpenClose("zhixian_shu");
-        var ani = black.GetComponent<Animator>();
-        return ani;
+        return AddOpenClose("zhixian_shu").GetComponent<Animator>();
     }
 
 
@@ -211,8 +209,6 @@ public class SheXianX : gdk_base_UI
             return UnHUsedToUsed();
         }
 
-        var black = AddHOpenClose("zhixian_heng");
-        var ani = black.GetComponent<Animator>();
-        return ani;
+        return AddHOpenClose("zhixian_heng").GetComponent<Animator>();
     }
 }
