@@ -103,20 +103,20 @@ public class SheXianH : gdk_base_UI
     public GameObject AddOpenClose(string filename)
     {
         string path = "Prefabs/effect/" + filename;
-        GameObject black = gdk_game_manager.loadPrefab(path);
-        if (black != null)
+        GameObject beam = gdk_game_manager.loadPrefab(path);
+        if (beam != null)
         {
-            black.transform.SetParent(transform);
-            black.transform.localScale = new Vector3(1, 1, 1);
-            black.transform.localPosition = new Vector3(-transform.localPosition.x, 0, 0f);
-            var ani = black.GetComponent<Animator>();
+            beam.transform.SetParent(transform);
+            beam.transform.localScale = new Vector3(1, 1, 1);
+            beam.transform.localPosition = new Vector3(-transform.localPosition.x, 0, 0f);
+            var ani = beam.GetComponent<Animator>();
             StartCoroutine(YieldAniFinish(ani, "tanqiu_zhixian", () =>
             {
-                black.SetActive(false);
+                beam.SetActive(false);
                 lineItems.Add(ani);
             }));
         }
-        return black;
+        return beam;
     }
 
     /// <summary>

@@ -96,22 +96,22 @@ public class SheXianV : gdk_base_UI {
     public GameObject AddOpenClose(string filename)
     {
         string path = "Prefabs/effect/" + filename;
-        GameObject black = gdk_game_manager.loadPrefab(path);
-        if (black != null)
+        GameObject beam = gdk_game_manager.loadPrefab(path);
+        if (beam != null)
         {
-            black.transform.SetParent(transform);
+            beam.transform.SetParent(transform);
             // Only y is stretched, by 1.34, for the vertical beam. The horizontal beam keeps scale
             // 1.
-            black.transform.localScale = new Vector3(1f, 1.34f, 1f);
-            black.transform.localPosition = new Vector3(0f, -transform.localPosition.y, 0f);
-            var ani = black.GetComponent<Animator>();
+            beam.transform.localScale = new Vector3(1f, 1.34f, 1f);
+            beam.transform.localPosition = new Vector3(0f, -transform.localPosition.y, 0f);
+            var ani = beam.GetComponent<Animator>();
             StartCoroutine(YieldAniFinish(ani, "tanqiu_zhixian", () =>
             {
-                black.SetActive(false);
+                beam.SetActive(false);
                 lineItems.Add(ani);
             }));
         }
-        return black;
+        return beam;
     }
 
     /// <summary>

@@ -118,44 +118,44 @@ public class SheXianX : gdk_base_UI
     public GameObject AddOpenClose(string filename)
     {
         string path = "Prefabs/effect/" + filename;
-        GameObject black = gdk_game_manager.loadPrefab(path);
-        if (black != null)
+        GameObject beam = gdk_game_manager.loadPrefab(path);
+        if (beam != null)
         {
-            black.transform.SetParent(transform);
+            beam.transform.SetParent(transform);
             // The vertical beam is stretched 1.34 on y. The horizontal one at 407 keeps scale 1.
-            black.transform.localScale = new Vector3(1f, 1.34f, 1f);
-            black.transform.localPosition = new Vector3(0f, -transform.localPosition.y, 0f);
-            var ani = black.GetComponent<Animator>();
+            beam.transform.localScale = new Vector3(1f, 1.34f, 1f);
+            beam.transform.localPosition = new Vector3(0f, -transform.localPosition.y, 0f);
+            var ani = beam.GetComponent<Animator>();
             StartCoroutine(YieldAniFinish(ani, "tanqiu_zhixian", () =>
             {
-                black.SetActive(false);
+                beam.SetActive(false);
                 // The finished vertical beam goes back into lineItems.
                 lineItems.Add(ani);
             }));
         }
-        return black;
+        return beam;
     }
 
 
     public GameObject AddHOpenClose(string filename)
     {
         string path = "Prefabs/effect/" + filename;
-        GameObject black = gdk_game_manager.loadPrefab(path);
-        if (black != null)
+        GameObject beam = gdk_game_manager.loadPrefab(path);
+        if (beam != null)
         {
-            black.transform.SetParent(transform);
-            black.transform.localScale = new Vector3(1, 1, 1);
-            black.transform.localPosition = new Vector3(-transform.localPosition.x, 0, 0f);
-            var ani = black.GetComponent<Animator>();
+            beam.transform.SetParent(transform);
+            beam.transform.localScale = new Vector3(1, 1, 1);
+            beam.transform.localPosition = new Vector3(-transform.localPosition.x, 0, 0f);
+            var ani = beam.GetComponent<Animator>();
             StartCoroutine(YieldAniFinish(ani, "tanqiu_zhixian", () =>
             {
-                black.SetActive(false);
+                beam.SetActive(false);
                 // The finished horizontal beam goes back into lineHItems, never into the vertical
                 // list.
                 lineHItems.Add(ani);
             }));
         }
-        return black;
+        return beam;
     }
 
     /// <summary>
