@@ -9,21 +9,21 @@ public class DiamonBox : gdk_base_UI
 
 	public override void OnLoad()
 	{
-        gdk_game_manager.AddEventListener<int>(EventID.UPDATA_COIN, showScore);
+        gdk_game_manager.AddEventListener<int>(EventID.UPDATA_COIN, showCoin);
 	}
 
     public override void UnLoad()
     {
-        gdk_game_manager.RemoveEventListener<int>(EventID.UPDATA_COIN, showScore);
+        gdk_game_manager.RemoveEventListener<int>(EventID.UPDATA_COIN, showCoin);
     }
 
     public override void OnStart()
     {
-        showScore(0);
+        showCoin(0);
     }
 
 
-    private void showScore(int coin)
+    private void showCoin(int coin)
     {
         // The event payload is ignored; the label always shows the current GameData.coin, so
         // OnStart can pass 0.

@@ -12,20 +12,20 @@ public class LevelBox : gdk_base_UI
     public int levelType;
     public override void OnLoad()
     {
-        gdk_game_manager.AddEventListener<int>(EventID.GAME_PLAY_START, showScore);
+        gdk_game_manager.AddEventListener<int>(EventID.GAME_PLAY_START, showLevel);
     }
     public override void UnLoad()
     {
-        gdk_game_manager.RemoveEventListener<int>(EventID.GAME_PLAY_START, showScore);
+        gdk_game_manager.RemoveEventListener<int>(EventID.GAME_PLAY_START, showLevel);
     }
     public override void OnStart()
     {
-        showScore(0);
+        showLevel(0);
     }
     /// <summary>
     /// The int argument is ignored. It only matches the GAME_PLAY_START event signature.
     /// </summary>
-    void showScore(int coin)
+    void showLevel(int level)
     {
         if (levelType == 1)
         {
