@@ -18,7 +18,7 @@ public class MuzzuleBox : gdk_base_UI
         gdk_game_manager.AddEventListener<Vector2>(EventID.GAME_SHOOT_MOVE, showSelectMoveLine);
         gdk_game_manager.AddEventListener(EventID.GAME_SHOOT_CANCLE, hideMoveLine);
         gdk_game_manager.AddEventListener(EventID.GAME_SHOOT_OUT, shootingOut);
-        gdk_game_manager.AddEventListener<int>(EventID.GAME_PLAY_START, showEnemy);
+        gdk_game_manager.AddEventListener<int>(EventID.GAME_PLAY_START, createGuide);
 
     }
     public override void UnLoad()
@@ -27,7 +27,7 @@ public class MuzzuleBox : gdk_base_UI
         gdk_game_manager.RemoveEventListener<Vector2>(EventID.GAME_SHOOT_MOVE, showSelectMoveLine);
         gdk_game_manager.RemoveEventListener(EventID.GAME_SHOOT_CANCLE, hideMoveLine);
         gdk_game_manager.RemoveEventListener(EventID.GAME_SHOOT_OUT, shootingOut);
-        gdk_game_manager.RemoveEventListener<int>(EventID.GAME_PLAY_START, showEnemy);
+        gdk_game_manager.RemoveEventListener<int>(EventID.GAME_PLAY_START, createGuide);
     }
     public override void OnStart()
     {
@@ -54,7 +54,7 @@ public class MuzzuleBox : gdk_base_UI
         onceShootOver = false;
         lineMgr.changeBigBallBg();
     }
-    public void showEnemy(int level)
+    public void createGuide(int level)
     {
         muzzlePos = getMuzzle();
         lineMgr.OnCreateBalls(muzzlePos);
