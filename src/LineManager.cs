@@ -18,7 +18,7 @@ public class LineManager : MonoBehaviour
     /// Sixty dots spaced 25 units apart, so an unbent guide reaches 59 * 25 = 1475 units.
     /// </summary>
     private int ballnums = 60;
-    private int balldirect = 25;
+    private int ballSpacing = 25;
     private bool isInit;
     private Transform bigBallGO;
     public Image bigBallImg;
@@ -80,13 +80,13 @@ public class LineManager : MonoBehaviour
 
             if (changed)
             {
-                balls[i].localPosition = new Vector2(curStartPos.x + curTopdirect.x * balldirect * (i - index),
-                    curStartPos.y + curTopdirect.y * balldirect * (i - index));
+                balls[i].localPosition = new Vector2(curStartPos.x + curTopdirect.x * ballSpacing * (i - index),
+                    curStartPos.y + curTopdirect.y * ballSpacing * (i - index));
             }
             else
             {
-                balls[i].localPosition = new Vector2(formPos.x + direction.x * balldirect * i,
-                    formPos.y + direction.y * balldirect * i);
+                balls[i].localPosition = new Vector2(formPos.x + direction.x * ballSpacing * i,
+                    formPos.y + direction.y * ballSpacing * i);
             }
             // Side walls sit at x = -360 and x = 360. The crossing dot and the dot before it are
             // hidden.
