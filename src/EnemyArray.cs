@@ -2,7 +2,7 @@ using UnityEngine;
 using Assets.Scripts.GDK;
 
 /// <summary>
-/// Holds a grid cell (column and row) and a target position. setDate sets all three at once;
+/// Holds a grid cell (column and row) and a target position. setData sets all three at once;
 /// SetAimPos sets only the target.
 /// </summary>
 public class EnemyArray :gdk_base_UI
@@ -11,7 +11,7 @@ public class EnemyArray :gdk_base_UI
     private int row;
     private Vector2 aimPos;
     
-    public void setDate(int icol,int irow,Vector2 pos)
+    public void setData(int icol,int irow,Vector2 pos)
     {
         col = icol;
         row = irow;

@@ -197,7 +197,7 @@ public class EnemyBox : gdk_base_UI
                         }
                     }
                     //设置行列
-					go.GetComponent<EnemyArray>().setDate(itemCol - 1, itemRow - 1, pos);
+					go.GetComponent<EnemyArray>().setData(itemCol - 1, itemRow - 1, pos);
 					// A row-18 item goes to grid row 23, which is within maxLine 25; IDs past row
 					// 18 would give negative rows.
 					enemys[rowOffset + itemRow - 1][itemCol-1] = go;
