@@ -129,24 +129,24 @@ public class ScoreBox : gdk_base_UI
                 sbar.size = 0.23f;
                 return;
             }
-            float maxf = score * 1f / maxScore;
-            sbar.size = maxf * 0.23f;
+            float progress = score * 1f / maxScore;
+            sbar.size = progress * 0.23f;
             return;
         }
         if (star == 1)
         {
             maxScore = ModuleManger.Module<EnemyBoxModule>().getStarLevel(2);
-            int be = ModuleManger.Module<EnemyBoxModule>().getStarLevel(1);
-            float maxf = (score - be) * 1f / (maxScore - be);
-            sbar.size = 0.62f * maxf + 0.23f;
+            int minScore = ModuleManger.Module<EnemyBoxModule>().getStarLevel(1);
+            float progress = (score - minScore) * 1f / (maxScore - minScore);
+            sbar.size = 0.62f * progress + 0.23f;
             return;
         }
         if (star == 2)
         {
             maxScore = ModuleManger.Module<EnemyBoxModule>().getStarLevel(3);
-            int be = ModuleManger.Module<EnemyBoxModule>().getStarLevel(2);
-            float maxf = (score - be) * 1f / (maxScore - be);
-            sbar.size = maxf * 0.15f + 0.85f;
+            int minScore = ModuleManger.Module<EnemyBoxModule>().getStarLevel(2);
+            float progress = (score - minScore) * 1f / (maxScore - minScore);
+            sbar.size = progress * 0.15f + 0.85f;
             return;
         }
         sbar.size = 1;
