@@ -159,11 +159,11 @@ public class LevelMake : MonoBehaviour
 			// First run: cells are numbered from 1, row by row, each row following the horizontal
 			// guides and each column the vertical ones.
 			for (int i = 0; i < tfH.Length; i++) {
-				Vector2 v0 = tfH [i].transform.position;
+				Vector2 rowPos = tfH [i].transform.position;
 				for (int j = 0; j < tfV.Length; j++) {
-					Vector2 v1 = tfV [j].transform.position;
+					Vector2 colPos = tfV [j].transform.position;
 					GameObject go = Instantiate (item);
-					go.transform.position = new Vector2 (v1.x, v0.y);
+					go.transform.position = new Vector2 (colPos.x, rowPos.y);
 					go.transform.SetParent (level.transform);
 					go.GetComponent<itemMake> ().setID (count);
 				
