@@ -24,8 +24,8 @@ public class ObstacleManager : MonoBehaviour {
     {
         foreach(var pos in HorizontalPos)
         {
-            var obj = Instantiate(prefab, transform);
-            obj.transform.position = pos;
+            var obstacle = Instantiate(prefab, transform);
+            obstacle.transform.position = pos;
         }
     }
 }
