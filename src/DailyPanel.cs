@@ -60,13 +60,10 @@ public class DailyPanel : gdk_base_panel
             // Assumes DaysArray is ordered so entry curSignDay-1 is that day's cell.
             daysItem[curSignDay-1].GetComponent<DailyItem>().OnSign();
         }
-        enableBtn();
+        disableBtn();
     }
 
-    /// <summary>
-    /// Despite the name, this only ever disables the sign button.
-    /// </summary>
-    public void enableBtn()
+    public void disableBtn()
     {
         signButton.interactable = false;
     }
@@ -85,7 +82,7 @@ public class DailyPanel : gdk_base_panel
         if(bSigned)
         {
 
-            enableBtn();   
+            disableBtn();   
         }
         DayModel[] daysInfo = GameData.DaysArray;
         DayModel[] days7Info = GameData.Days7Array;
