@@ -89,7 +89,7 @@ public class DailyPanel : gdk_base_panel
         for (int i = 0; i < daysInfo.Length; i++)
         {
             DayModel curProp = daysInfo[i];
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             bool isSign =IsSign(curProp.Day);

@@ -36,7 +36,7 @@ public  class LevelPanel : gdk_base_UI
         int curSave = GameData.index;
         for (int i = 1; i < counts+1; i++)
         {
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             rowItem.GetComponent<LevelItem>().OnData(i);

@@ -28,7 +28,7 @@ public class PropPanel : gdk_base_panel
         int curSave = GameData.index;
         for (int i = 0; i < counts; i++)
         {
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             PropModel curProp = ModuleManger.Module<PropPanelModule>().GetPropInfo(i);
