@@ -51,8 +51,6 @@ public class AchievePanel : gdk_base_panel {
         rowItemBox.gameObject.SetActive(true);
         gdk_utils.removeAllChildren(scrollContent);
         int arrLen = 5;
-        // Read from GameData but not used in building the rows.
-        int languageType = GameData.index;
         for (int i = 0; i < arrLen; i++) {
             RectTransform item = Instantiate(rowItemBox);
             item.gameObject.SetActive(true);

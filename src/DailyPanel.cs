@@ -154,8 +154,7 @@ public class DailyPanel : gdk_base_panel
         if(curSignDay==8)
         {
             //此时已经连续签到7天，置为空，进入循环
-            List<int> da = new List<int>();
-            GameData.dailyRecod=SimpleJson.SimpleJson.SerializeObject(da);
+            GameData.dailyRecod=SimpleJson.SimpleJson.SerializeObject(new List<int>());
             curSignDay =1;
         }
     }

@@ -32,8 +32,6 @@ public  class LevelPanel : gdk_base_UI
         gdk_utils.removeAllChildren(scrollContent);
         // Must match LevelPanelModule.counts.
         int counts = 150;
-        //当前关卡index
-        int curSave = GameData.index;
         for (int i = 1; i < counts+1; i++)
         {
             RectTransform rowItem = GameObject.Instantiate(rowItemBox);

@@ -24,8 +24,6 @@ public class PropPanel : gdk_base_panel
         gdk_utils.removeAllChildren(scrollContent);
         // PropPanelModule only describes indices 0 to 4.
         int counts = 5;
-        //当前关卡index
-        int curSave = GameData.index;
         for (int i = 0; i < counts; i++)
         {
             RectTransform rowItem = GameObject.Instantiate(rowItemBox);
