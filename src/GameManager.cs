@@ -45,9 +45,7 @@ public class GameManager : gdk_game_manager
 
     public static List<string> getCurAnswerList()
     {
-        var index = GameData.index;
-        var answerList = getIndexAnswerList(index);
-        return answerList;
+        return getIndexAnswerList(GameData.index);
     }
 
     public static List<string> getIndexAnswerList(int index)
@@ -57,8 +55,7 @@ public class GameManager : gdk_game_manager
         {
             // An unknown level yields an empty list rather than null, so callers can iterate
             // safely.
-            List<string> answerList0 = new List<string>();
-            return answerList0;
+            return new List<string>();
         }
         List<string> answerList = new List<string>();
         //将每个格子的最后一个答案路径保存
@@ -219,8 +216,7 @@ public class GameManager : gdk_game_manager
 		}
 		else
 		{
-			List<int> arys = SimpleJson.SimpleJson.DeserializeObject<List<int>>(GameData.dailyRecod);
-			return arys;
+			return SimpleJson.SimpleJson.DeserializeObject<List<int>>(GameData.dailyRecod);
 		}
 	}
 
@@ -719,7 +715,6 @@ public class GameManager : gdk_game_manager
 		//随机0-100几率
 		int rand1 = gdk_utils.Random(0, 100);
 
-		int length1 = arys.Count;
 		if (rand1 < arys[0])
 		{
 			return "8";
