@@ -282,9 +282,9 @@ public class GameManager : gdk_game_manager
 			GameData.playLevelIndex = index;
 			return;
 		}
-		float gGetIndexTime = getIndexTime();
-		gGetIndexTime += time;
-		GameData.playLevelTime = gGetIndexTime;
+		float indexTime = getIndexTime();
+		indexTime += time;
+		GameData.playLevelTime = indexTime;
 	}
 
 
@@ -685,11 +685,11 @@ public class GameManager : gdk_game_manager
 	{
 		if (SDKManager.AdInfoSwitch.ContainsKey("Adgl"))
 		{
-			string newerlv = SDKManager.AdInfoSwitch["Adgl"].ToString();
+			string adgl = SDKManager.AdInfoSwitch["Adgl"].ToString();
 			// Adgl is a JSON list of percentages for "8", "4" and "2" in that order. For
 			// [50,30,20], a roll of 0–49 gives "8", 50–79 gives "4" and 80 or above gives "2".
 			// With fewer than 3 entries it falls through to the same 50/30/20 defaults.
-			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(newerlv);
+			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(adgl);
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
@@ -730,8 +730,8 @@ public class GameManager : gdk_game_manager
 	{
 		if (SDKManager.AdInfoSwitch.ContainsKey("Adgl"))
 		{
-			string newerlv = SDKManager.AdInfoSwitch["Adgl"].ToString();
-			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(newerlv);
+			string adgl = SDKManager.AdInfoSwitch["Adgl"].ToString();
+			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(adgl);
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
