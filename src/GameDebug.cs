@@ -247,7 +247,7 @@ public class GameDebug : gdk_base_panel
     /// Builds the size JSON sent with the ad request. The design size and the real size are both
     /// 720×1280.
     /// </summary>
-    public void adfunc(string adTpye)
+    public void adfunc(string adType)
     {
         JsonObject jsonAdSize = new JsonObject();
         AdSize rect = new AdSize();
@@ -261,7 +261,7 @@ public class GameDebug : gdk_base_panel
         string sizeStr = SimpleJson.SimpleJson.SerializeObject(jsonAdSize);
         // The first callback fires on completion and grants a random coin amount between 51 and
         // 100. It both shows the alert and adds the coins.
-        GameManager.PlayAdvert("10001", adTpye, () =>
+        GameManager.PlayAdvert("10001", adType, () =>
         {
             gdk_game_manager.log("视频完成", 2);
             int coin = gdk_utils.Random(51, 100);
@@ -504,8 +504,8 @@ public class GameDebug : gdk_base_panel
     {
         // The odds are a fraction compared against a percent. For odds 0.3, the check passes when
         // the random value is below 30.
-        float random = GameManager.getIndexAdSwitchOdds(GameData.selectIndex);
-        bool isPlay = gdk_utils.Random(0, 100) < random * 100;
+        float odds = GameManager.getIndexAdSwitchOdds(GameData.selectIndex);
+        bool isPlay = gdk_utils.Random(0, 100) < odds * 100;
     }
 
     void GetAdSwitchOdds()
@@ -513,11 +513,11 @@ public class GameDebug : gdk_base_panel
         int index = GameData.selectIndex;
         // Logs the odds and one random roll for the selected level, along with the number of
         // switch entries.
-        int indexs = SDKManager.AdSwitchList.Count;
+        int switchCount = SDKManager.AdSwitchList.Count;
         int checkpointNum = 150;
-        float random = GameManager.getIndexAdSwitchOdds(index);
-        bool isPlay = gdk_utils.Random(0, 100) < random * 100;
-        gdk_game_manager.log("关卡index:" + index + " 总关卡:" + checkpointNum + " 视频概率:" + random + " 随机播放视频:" + isPlay + " 开关配置数:"+indexs, 5);
+        float odds = GameManager.getIndexAdSwitchOdds(index);
+        bool isPlay = gdk_utils.Random(0, 100) < odds * 100;
+        gdk_game_manager.log("关卡index:" + index + " 总关卡:" + checkpointNum + " 视频概率:" + odds + " 随机播放视频:" + isPlay + " 开关配置数:"+switchCount, 5);
     }
 
     /// <summary>
