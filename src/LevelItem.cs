@@ -11,7 +11,7 @@ public class LevelItem : gdk_base_layer
 {
     #region Property 
     public Text textIndex;
-    private int _splitIndex;
+    private int _levelIndex;
     public Image[] stars;
     public Sprite[] starssp;
     public Transform caihong;
@@ -19,28 +19,28 @@ public class LevelItem : gdk_base_layer
     #endregion
 
     #region Function
-    public void OnData(int splitIndex)
+    public void OnData(int levelIndex)
     {
-        _splitIndex = splitIndex;
+        _levelIndex = levelIndex;
         if (textIndex)
         {
-            textIndex.text = splitIndex.ToString();
+            textIndex.text = levelIndex.ToString();
         }
-        if (ModuleManger.Module<LevelSceneModule>().isColorLevel(splitIndex))
+        if (ModuleManger.Module<LevelSceneModule>().isColorLevel(levelIndex))
         {
             caihong.gameObject.SetActive(true);
         }
         lockicon.gameObject.SetActive(false);
         // Levels above GameData.index are locked, the current one shows three empty stars, and
         // earlier ones show stars that were earned.
-        if (splitIndex > GameData.index)
+        if (levelIndex > GameData.index)
         {
             stars[0].gameObject.SetActive(false);
             stars[1].gameObject.SetActive(false);
             stars[2].gameObject.SetActive(false);
             lockicon.gameObject.SetActive(true);
         }
-        else if (splitIndex == GameData.index)
+        else if (levelIndex == GameData.index)
         { //当关卡等于存下的关卡进度的时候直接显示空星
             stars[0].sprite = starssp[0];
             stars[1].sprite = starssp[0];
@@ -53,7 +53,7 @@ public class LevelItem : gdk_base_layer
             stars[0].gameObject.SetActive(true);
             stars[1].gameObject.SetActive(true);
             stars[2].gameObject.SetActive(true);
-            int sCount = ModuleManger.Module<LevelSceneModule>().GetLevelStars(splitIndex);
+            int sCount = ModuleManger.Module<LevelSceneModule>().GetLevelStars(levelIndex);
             for(int i = 0; i < 3; i++) {
                 // With sCount 2, stars 0 and 1 are filled and star 2 is empty.
                 if (i <= sCount - 1)
@@ -97,12 +97,12 @@ public class LevelItem : gdk_base_layer
         gdk_game_manager.PlaySound(AudioID.click);
 
         // Locked levels only show a message; selectIndex is left unchanged.
-        if (_splitIndex > GameData.index)
+        if (_levelIndex > GameData.index)
         {
             gdk_game_manager.message("level un locked!");
             return;
         }
-        GameData.selectIndex = _splitIndex;
+        GameData.selectIndex = _levelIndex;
         gdk_game_manager.loadScene(SceneID.PLAY);
     }
     #endregion
