@@ -53,9 +53,8 @@ public class Utils : gdk_utils
         // to 180. Equal points give 0.
         float x = to.x - from.x;
         float y = to.y - from.y;
-        float tan = Mathf.Atan2(y, x);//Mathf.Atan2求得的是弧度
-        float angle = tan * Mathf.Rad2Deg;
-        return angle;
+        float radians = Mathf.Atan2(y, x);//Mathf.Atan2求得的是弧度
+        return radians * Mathf.Rad2Deg;
     }
 
     /// <summary>
