@@ -53,9 +53,8 @@ public  class LevelPanel : gdk_base_UI
         int startRow = (150 - GameData.index) / 4;
         float pLine = startRow * 1f / horisum;
         DOTween.To(() => {
-            var showP = pLine;
-            sbar.value = showP;
-            return showP;
+            sbar.value = pLine;
+            return pLine;
         }, (v) => {
             sbar.value = v;
         }, pLine, 0.1f)
