@@ -23,8 +23,7 @@ public class GameGuideModule : gdk_base_Imodule
     {
         foreach (GameGuideModel gguideModel in GameGuideData.gameGuideArray)
         {
-            int ggindex = gguideModel.index;
-            if (index == ggindex)
+            if (index == gguideModel.index)
             {
                 return gguideModel;
             }
@@ -39,8 +38,7 @@ public class GameGuideModule : gdk_base_Imodule
     {
         foreach (GameGuideModel gguideModel in GameGuideData.gameGuideArray)
         {
-            int ggid = gguideModel.guideID;
-            if (guideID == ggid)
+            if (guideID == gguideModel.guideID)
             {
                 return gguideModel;
             }
@@ -57,11 +55,10 @@ public class GameGuideModule : gdk_base_Imodule
         List<int> guideEndList = GameGuideData.guideEndList;
         for (int i = 0; i < guideEndList.Count; i++)
         {
-            int index = guideEndList[i];
+            int endedID = guideEndList[i];
             foreach (GameGuideModel gguideModel in gameGuideArray)
             {
-                int ggid = gguideModel.guideID;
-                if (index == ggid)
+                if (endedID == gguideModel.guideID)
                 {
                     gguideModel.end = true;
                 }
@@ -84,8 +81,7 @@ public class GameGuideModule : gdk_base_Imodule
         
         foreach (GameGuideModel gguideModel in GameGuideData.gameGuideArray)
         {
-            int ggid = gguideModel.guideID;
-            if (guideID == ggid)
+            if (guideID == gguideModel.guideID)
             {
                 gguideModel.end = true;
             }
