@@ -26,10 +26,10 @@ public class GameGuideData
             string guideEndStr = string.Empty;
             for (int i = 0; i < value.Count; i++)
             {
-                string index = value[i].ToString();
-                if (index != string.Empty)
+                string guideID = value[i].ToString();
+                if (guideID != string.Empty)
                 {
-                    guideEndStr = guideEndStr + index + ",";
+                    guideEndStr = guideEndStr + guideID + ",";
                 }
             }
             gdk_localStorage.setString("guideEndList", guideEndStr);
