@@ -26,13 +26,13 @@ public class GameManager : gdk_game_manager
 			// the first matching block with a matching item wins.
 			if (index >= modelList[k].startIndex && index < modelList[k].endIndex)
 			{
-				LevelItemModel[] levelListModel = modelList[k].levelModelList.ToArray();
-				for (int i = 0; i < levelListModel.Length; i++)
+				LevelItemModel[] levelItems = modelList[k].levelModelList.ToArray();
+				for (int i = 0; i < levelItems.Length; i++)
 				{
-					if (index == levelListModel[i].index)
+					if (index == levelItems[i].index)
 					{
-						log(">on getIndexGameDataLevelModel" + levelListModel[i].levelModel, 2);
-						return levelListModel[i].levelModel;
+						log(">on getIndexGameDataLevelModel" + levelItems[i].levelModel, 2);
+						return levelItems[i].levelModel;
 					}
 				}
 			}
