@@ -20,15 +20,15 @@ public class ShopGiftItem : gdk_base_layer
 
   private GameGiftModel myGiftInfo;
 
-  public void OnData(GameGiftModel gameShopModel, Action callback)
+  public void OnData(GameGiftModel giftModel, Action callback)
   {
-    myGiftInfo = gameShopModel;
+    myGiftInfo = giftModel;
 
-    MoneyText.text = "$" + gameShopModel.dollar;
+    MoneyText.text = "$" + giftModel.dollar;
 
     // addScale is a fraction, so a value of 0.5 shows as "+50%"; zero or less hides the bonus
     // badge.
-    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(giftModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);
@@ -46,9 +46,9 @@ public class ShopGiftItem : gdk_base_layer
       callback();
     });
 
-    setReward(gameShopModel.rawdCount);
+    setReward(giftModel.rawdCount);
 
-    setRewardIcon(gameShopModel.rawdType);
+    setRewardIcon(giftModel.rawdType);
   }
 
   /// <summary>

@@ -21,13 +21,13 @@ public class ShopLimitPackage : gdk_base_layer {
 
   private GameGiftModel myGiftInfo;
 
-  public void OnData(GameGiftModel gameShopModel, Action callback) {
-    myGiftInfo = gameShopModel;
+  public void OnData(GameGiftModel giftModel, Action callback) {
+    myGiftInfo = giftModel;
     // Runs before the listener is added, so myGiftInfo must already be set for the unbought branch
     // to read dollar.
     OnUIUpdate();
 
-    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(giftModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);
@@ -43,9 +43,9 @@ public class ShopLimitPackage : gdk_base_layer {
       callback();
     });
 
-    setReward(gameShopModel.rawdCount);
+    setReward(giftModel.rawdCount);
 
-    setRewardIcon(gameShopModel.rawdType);
+    setRewardIcon(giftModel.rawdType);
   }
 
   void setReward(int[] counts) {

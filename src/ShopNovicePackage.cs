@@ -24,12 +24,12 @@ public class ShopNovicePackage : gdk_base_layer {
 
   private Coroutine tickCor;
 
-  public void OnData(GameGiftModel gameShopModel, Action callback) {
-    myGiftInfo = gameShopModel;
+  public void OnData(GameGiftModel giftModel, Action callback) {
+    myGiftInfo = giftModel;
 
-    MoneyText.text = "$" + gameShopModel.dollar;
+    MoneyText.text = "$" + giftModel.dollar;
 
-    float addScale = SDK.Scripts.Utils.Util.string2float(gameShopModel.addScale);
+    float addScale = SDK.Scripts.Utils.Util.string2float(giftModel.addScale);
 
     bool addVis = addScale > 0;
     addIcon02.gameObject.SetActive(addVis);
@@ -43,9 +43,9 @@ public class ShopNovicePackage : gdk_base_layer {
       callback();
     });
 
-    setReward(gameShopModel.rawdCount);
+    setReward(giftModel.rawdCount);
 
-    setRewardIcon(gameShopModel.rawdType);
+    setRewardIcon(giftModel.rawdType);
 
     // Reading the elapsed time also stamps the first-entry time if none is stored yet.
     _curTime = ModuleManger.Module<ShopPanelModule>().GetNewerTime();
