@@ -693,8 +693,7 @@ public class GameManager : gdk_game_manager
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
-			int length = result.Count;
-			if (length >= 3)
+			if (result.Count >= 3)
 			{
 				if (rand < result[0])
 				{
@@ -735,8 +734,7 @@ public class GameManager : gdk_game_manager
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
-			int length = result.Count;
-			if (length >= 3)
+			if (result.Count >= 3)
 			{
 				// Picks a network other than adType by rerolling over the other two weights. For
 				// [50,30,20] with "8", it rolls 0–49 and returns "4" below 30. If the given type's
