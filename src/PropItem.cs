@@ -14,13 +14,13 @@ public class PropItem : gdk_base_layer
     public Image image;
     public Sprite[] sp;
 
-    private int _splitIndex;
+    private int _propIndex;
     #endregion
 
     #region Function
-    public void OnData(int splitIndex,PropModel curProp)
+    public void OnData(int propIndex,PropModel curProp)
     {
-        _splitIndex = splitIndex;
+        _propIndex = propIndex;
         if (textName)
         {
             textName.text = curProp.propName;
@@ -30,7 +30,7 @@ public class PropItem : gdk_base_layer
             textDes.text = curProp.des;
         }
         // sp needs an entry for each index that PropPanel passes in, which is 0 to 4.
-        image.sprite =sp[splitIndex];
+        image.sprite =sp[propIndex];
         image.SetNativeSize();
     }
     public override void OnLoad()
