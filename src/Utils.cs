@@ -73,10 +73,10 @@ public class Utils : gdk_utils
         int index = 0;
         for (int i = 0; i < length; i++)
         {
-            double[] long_ = hypotenuse(148, angle * index);
+            double[] pos = hypotenuse(148, angle * index);
             index++;
-            float x = (float)long_[0];
-            float y = (float)long_[1];
+            float x = (float)pos[0];
+            float y = (float)pos[1];
             posList.Add(new Vector2(x, y));
         }
         return posList;
