@@ -41,7 +41,7 @@ public class GuideAlert : gdk_base_layer
         float spriteW = sp.rect.size.x;
         float spriteH = sp.rect.size.y;
 
-        infoImg.overrideSprite = sp; ;
+        infoImg.overrideSprite = sp;
         RectTransform rt = infoImg.GetComponent<RectTransform>();
         rt.sizeDelta = new Vector2(spriteW, spriteH);
     }
