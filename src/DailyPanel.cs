@@ -60,13 +60,10 @@ public class DailyPanel : gdk_base_panel
             // Assumes DaysArray is ordered so entry curSignDay-1 is that day's cell.
             daysItem[curSignDay-1].GetComponent<DailyItem>().OnSign();
         }
-        enableBtn();
+        disableBtn();
     }
 
-    /// <summary>
-    /// Despite the name, this only ever disables the sign button.
-    /// </summary>
-    public void enableBtn()
+    public void disableBtn()
     {
         signButton.interactable = false;
     }
@@ -85,14 +82,14 @@ public class DailyPanel : gdk_base_panel
         if(bSigned)
         {
 
-            enableBtn();   
+            disableBtn();   
         }
         DayModel[] daysInfo = GameData.DaysArray;
         DayModel[] days7Info = GameData.Days7Array;
         for (int i = 0; i < daysInfo.Length; i++)
         {
             DayModel curProp = daysInfo[i];
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             bool isSign =IsSign(curProp.Day);
@@ -157,8 +154,7 @@ public class DailyPanel : gdk_base_panel
         if(curSignDay==8)
         {
             //此时已经连续签到7天，置为空，进入循环
-            List<int> da = new List<int>();
-            GameData.dailyRecod=SimpleJson.SimpleJson.SerializeObject(da);
+            GameData.dailyRecod=SimpleJson.SimpleJson.SerializeObject(new List<int>());
             curSignDay =1;
         }
     }

@@ -26,13 +26,13 @@ public class GameManager : gdk_game_manager
 			// the first matching block with a matching item wins.
 			if (index >= modelList[k].startIndex && index < modelList[k].endIndex)
 			{
-				LevelItemModel[] levelListModel = modelList[k].levelModelList.ToArray();
-				for (int i = 0; i < levelListModel.Length; i++)
+				LevelItemModel[] levelItems = modelList[k].levelModelList.ToArray();
+				for (int i = 0; i < levelItems.Length; i++)
 				{
-					if (index == levelListModel[i].index)
+					if (index == levelItems[i].index)
 					{
-						log(">on getIndexGameDataLevelModel" + levelListModel[i].levelModel, 2);
-						return levelListModel[i].levelModel;
+						log(">on getIndexGameDataLevelModel" + levelItems[i].levelModel, 2);
+						return levelItems[i].levelModel;
 					}
 				}
 			}
@@ -45,9 +45,7 @@ public class GameManager : gdk_game_manager
 
     public static List<string> getCurAnswerList()
     {
-        var index = GameData.index;
-        var answerList = getIndexAnswerList(index);
-        return answerList;
+        return getIndexAnswerList(GameData.index);
     }
 
     public static List<string> getIndexAnswerList(int index)
@@ -57,8 +55,7 @@ public class GameManager : gdk_game_manager
         {
             // An unknown level yields an empty list rather than null, so callers can iterate
             // safely.
-            List<string> answerList0 = new List<string>();
-            return answerList0;
+            return new List<string>();
         }
         List<string> answerList = new List<string>();
         //将每个格子的最后一个答案路径保存
@@ -219,8 +216,7 @@ public class GameManager : gdk_game_manager
 		}
 		else
 		{
-			List<int> arys = SimpleJson.SimpleJson.DeserializeObject<List<int>>(GameData.dailyRecod);
-			return arys;
+			return SimpleJson.SimpleJson.DeserializeObject<List<int>>(GameData.dailyRecod);
 		}
 	}
 
@@ -286,9 +282,9 @@ public class GameManager : gdk_game_manager
 			GameData.playLevelIndex = index;
 			return;
 		}
-		float gGetIndexTime = getIndexTime();
-		gGetIndexTime += time;
-		GameData.playLevelTime = gGetIndexTime;
+		float indexTime = getIndexTime();
+		indexTime += time;
+		GameData.playLevelTime = indexTime;
 	}
 
 
@@ -689,16 +685,15 @@ public class GameManager : gdk_game_manager
 	{
 		if (SDKManager.AdInfoSwitch.ContainsKey("Adgl"))
 		{
-			string newerlv = SDKManager.AdInfoSwitch["Adgl"].ToString();
+			string adgl = SDKManager.AdInfoSwitch["Adgl"].ToString();
 			// Adgl is a JSON list of percentages for "8", "4" and "2" in that order. For
 			// [50,30,20], a roll of 0–49 gives "8", 50–79 gives "4" and 80 or above gives "2".
 			// With fewer than 3 entries it falls through to the same 50/30/20 defaults.
-			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(newerlv);
+			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(adgl);
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
-			int length = result.Count;
-			if (length >= 3)
+			if (result.Count >= 3)
 			{
 				if (rand < result[0])
 				{
@@ -719,7 +714,6 @@ public class GameManager : gdk_game_manager
 		//随机0-100几率
 		int rand1 = gdk_utils.Random(0, 100);
 
-		int length1 = arys.Count;
 		if (rand1 < arys[0])
 		{
 			return "8";
@@ -735,13 +729,12 @@ public class GameManager : gdk_game_manager
 	{
 		if (SDKManager.AdInfoSwitch.ContainsKey("Adgl"))
 		{
-			string newerlv = SDKManager.AdInfoSwitch["Adgl"].ToString();
-			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(newerlv);
+			string adgl = SDKManager.AdInfoSwitch["Adgl"].ToString();
+			List<int> result = SimpleJson.SimpleJson.DeserializeObject<List<int>>(adgl);
 			//随机0-100几率
 			int rand = gdk_utils.Random(0, 100);
 
-			int length = result.Count;
-			if (length >= 3)
+			if (result.Count >= 3)
 			{
 				// Picks a network other than adType by rerolling over the other two weights. For
 				// [50,30,20] with "8", it rolls 0–49 and returns "4" below 30. If the given type's

@@ -32,11 +32,9 @@ public  class LevelPanel : gdk_base_UI
         gdk_utils.removeAllChildren(scrollContent);
         // Must match LevelPanelModule.counts.
         int counts = 150;
-        //当前关卡index
-        int curSave = GameData.index;
         for (int i = 1; i < counts+1; i++)
         {
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             rowItem.GetComponent<LevelItem>().OnData(i);
@@ -55,9 +53,8 @@ public  class LevelPanel : gdk_base_UI
         int startRow = (150 - GameData.index) / 4;
         float pLine = startRow * 1f / horisum;
         DOTween.To(() => {
-            var showP = pLine;
-            sbar.value = showP;
-            return showP;
+            sbar.value = pLine;
+            return pLine;
         }, (v) => {
             sbar.value = v;
         }, pLine, 0.1f)

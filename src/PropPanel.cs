@@ -24,11 +24,9 @@ public class PropPanel : gdk_base_panel
         gdk_utils.removeAllChildren(scrollContent);
         // PropPanelModule only describes indices 0 to 4.
         int counts = 5;
-        //当前关卡index
-        int curSave = GameData.index;
         for (int i = 0; i < counts; i++)
         {
-            RectTransform rowItem = GameObject.Instantiate(rowItemBox) as RectTransform;
+            RectTransform rowItem = GameObject.Instantiate(rowItemBox);
             rowItem.gameObject.SetActive(true);
             rowItem.SetParent(scrollContent,false);
             PropModel curProp = ModuleManger.Module<PropPanelModule>().GetPropInfo(i);

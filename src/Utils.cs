@@ -53,9 +53,8 @@ public class Utils : gdk_utils
         // to 180. Equal points give 0.
         float x = to.x - from.x;
         float y = to.y - from.y;
-        float tan = Mathf.Atan2(y, x);//Mathf.Atan2求得的是弧度
-        float angle = tan * Mathf.Rad2Deg;
-        return angle;
+        float radians = Mathf.Atan2(y, x);//Mathf.Atan2求得的是弧度
+        return radians * Mathf.Rad2Deg;
     }
 
     /// <summary>
@@ -74,10 +73,10 @@ public class Utils : gdk_utils
         int index = 0;
         for (int i = 0; i < length; i++)
         {
-            double[] long_ = hypotenuse(148, angle * index);
+            double[] pos = hypotenuse(148, angle * index);
             index++;
-            float x = (float)long_[0];
-            float y = (float)long_[1];
+            float x = (float)pos[0];
+            float y = (float)pos[1];
             posList.Add(new Vector2(x, y));
         }
         return posList;
