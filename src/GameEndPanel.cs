@@ -20,11 +20,11 @@ public class GameEndPanel : gdk_base_panel
         string type = GameManager.getAdType();         
         ModuleManger.Module<AdvansBoxMoudle>().PlayAD(Advans.XPSBBACK,type, ()=> {
             ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-            gdk_game_manager.blackScene();
+            gdk_game_manager.backScene();
             close();
         },()=> {
             ModuleManger.Module<AdvansBoxMoudle>().HideBanner();            
-            gdk_game_manager.blackScene();
+            gdk_game_manager.backScene();
             close();
         });
     }

@@ -89,11 +89,11 @@ public class GamePassPanel : gdk_base_panel
         string type = GameManager.getAdType();         
         ModuleManger.Module<AdvansBoxMoudle>().PlayAD(Advans.XPGGBACK,type, ()=> {
             ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-            gdk_game_manager.blackScene();
+            gdk_game_manager.backScene();
             close();
         },()=> {
             ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-            gdk_game_manager.blackScene();
+            gdk_game_manager.backScene();
             close();
         });
 

@@ -63,7 +63,7 @@ public  class LevelPanel : gdk_base_UI
     public void OnBackLobbyClick(){
         gdk_game_manager.PlaySound(AudioID.click);
 
-        gdk_game_manager.blackScene();
+        gdk_game_manager.backScene();
     }
     public void OnShopClick(){
         ModuleManger.Module<ShopPanelModule>().SetPage(0);

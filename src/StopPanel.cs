@@ -20,12 +20,12 @@ public class StopPanel : gdk_base_panel
     ModuleManger.Module<AdvansBoxMoudle>().PlayAD(Advans.XPZTBACK, adType, () =>
       {
         ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-        gdk_game_manager.blackScene();
+        gdk_game_manager.backScene();
         close();
       }, () =>
       {
         ModuleManger.Module<AdvansBoxMoudle>().HideBanner();
-        gdk_game_manager.blackScene();
+        gdk_game_manager.backScene();
         close();
       });
 

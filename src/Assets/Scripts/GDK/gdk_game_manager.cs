@@ -205,9 +205,9 @@ namespace Assets.Scripts.GDK
         }
 
         //返回上一个场景
-        public static void blackScene()
+        public static void backScene()
         {
-            gdk_scene_manager.blackScene();
+            gdk_scene_manager.backScene();
         }
 
         //禁用/启用 场景中所有按钮

@@ -134,7 +134,7 @@ namespace Assets.Scripts.GDK
         /// Drops the current entry and reloads the previous name without re-adding it. For example,
         /// [A, B] loads A and leaves [A]. An empty or one-entry list loads build index 0.
         /// </summary>
-        public static void blackScene()
+        public static void backScene()
         {
             Scene = null;
 
