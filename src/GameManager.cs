@@ -82,10 +82,10 @@ public class GameManager : gdk_game_manager
 	/// <summary>
 	/// 游戏Model数组.
 	/// </summary>
-	/// <param name="gameShopModelArray">Game shop model array.</param>
-	public static void setGameGiftModelArray(GameGiftModel[] gameShopModelArray)
+	/// <param name="gameGiftModelArray">Game gift model array.</param>
+	public static void setGameGiftModelArray(GameGiftModel[] gameGiftModelArray)
 	{
-		GameData.gameGiftArray = gameShopModelArray;
+		GameData.gameGiftArray = gameGiftModelArray;
 	}
 
 	public static void setPifuModelArray(PiFuModel[] pifuModelArray)
